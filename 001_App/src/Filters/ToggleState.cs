@@ -1,0 +1,8 @@
+namespace App.Filters
+{
+    public enum ToggleState
+    {
+        Off = 0,
+        On = 1
+    }
+}
