@@ -1,0 +1,33 @@
+-- The program's database: created by SQLHelper when the configured file does not exist yet.
+-- One statement per ';'-ended block. Dates are kept as 'yyyy-MM-dd HH:mm:ss'.
+create table empmoney (id integer primary key autoincrement, ename nvarchar(50) not null, epass nvarchar(50) not null);
+create table sysconfig (varid int not null, varname nvarchar(50) not null, varvalue nvarchar(100));
+create table mendian (id nvarchar(50) primary key, name nvarchar(100));
+create table card (cid integer primary key autoincrement, cname nvarchar(50) not null);
+create table member (mid nvarchar(50) primary key, mname nvarchar(50), msex int default 0, mbirthday nvarchar(20), mphone nvarchar(50), cid int default 0, mbalance money default 0, mpoint int default 0, mlasttime datetime, mstatus int default 1, mother nvarchar(200), mremark nvarchar(200));
+create table deposit (id integer primary key autoincrement, mid nvarchar(50) not null, money money not null, mode int not null, ddate datetime not null, remark nvarchar(200), parentid int default 0);
+create table items (iid integer primary key autoincrement, itype int default 0, iname nvarchar(100) not null, ifatprice money default 0, iamount int default 0, istatus int default 0, iunitprice money default 0, inumprice money default 0, ibonusmoney money default 0, icallbonusmoney money default 0, iconvert int default 0, ireadme nvarchar(200), iisbonus int default 0, iistc int default 0);
+create table pays (payid nvarchar(50) primary key, mid nvarchar(50) not null, clientname nvarchar(50), money money default 0, cash money default 0, zero money default 0, paytype int default 0, paydate datetime not null, paycontent nvarchar(500), status int default 0, remark nvarchar(500));
+create table paydetail (did integer primary key autoincrement, payid nvarchar(50) not null, iid int not null, eid int default 0, bonus float default 1, money money default 0);
+create table post (pid integer primary key autoincrement, pname nvarchar(50) not null, psalary money default 0, pbonus float default 0);
+create table employee (eid integer primary key autoincrement, ecode int not null, ename nvarchar(50), esex int default 0, ephone nvarchar(50), pid int default 0, esalary money default 0, ebonus float default 0, einput nvarchar(20), eoutput nvarchar(20), estatus int default 0, eremark nvarchar(200), eaddress nvarchar(200), ecardnumber nvarchar(50), emobile nvarchar(50));
+create table subject (sid integer primary key autoincrement, sname nvarchar(50) not null, sreadme nvarchar(200), stype int default 0);
+create table wastebook (wid integer primary key autoincrement, sid int not null, wtype nvarchar(10), income money default 0, expend money default 0, wdate datetime not null, remark nvarchar(200));
+create table room (id integer primary key autoincrement, name nvarchar(50), no nvarchar(50), rk nvarchar(200), states int default 0);
+create table beds (id integer primary key autoincrement, name nvarchar(50), no nvarchar(50), rk nvarchar(200), states int default 0, roomid int);
+create table itemskc (id integer primary key autoincrement, itemid int not null, type int not null, num int not null, czdate datetime not null);
+create table jifen (id integer primary key autoincrement, dmid nvarchar(50) not null, jifen int not null, type nvarchar(50), dremark nvarchar(200), jdate datetime not null);
+insert into empmoney (ename, epass) values ('manager', '123456');
+insert into sysconfig values (0, '0', '100');
+insert into sysconfig values (1, '数据库最保留备份份数', '5');
+insert into sysconfig values (2, '数据库备份有效期开始日期', '2026-01-01 00:00:00');
+insert into sysconfig values (3, '数据库备份有效期结束日期', '2027-12-31 00:00:00');
+insert into sysconfig values (0, '', '1000');
+insert into sysconfig values (1, '', '100');
+insert into sysconfig values (2, '', '1');
+insert into card (cname) values ('普通卡');
+insert into card (cname) values ('金卡');
+insert into subject (sname, sreadme, stype) values ('营业收入', '', 2);
+insert into subject (sname, sreadme, stype) values ('日常开支', '', 1);
+insert into post (pname, psalary, pbonus) values ('美容师', 3000, 200);
+insert into post (pname, psalary, pbonus) values ('前台', 2500, 100);
