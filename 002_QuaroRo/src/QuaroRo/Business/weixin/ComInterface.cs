@@ -292,17 +292,20 @@ namespace QuaroRo.Business.weixin
             webrequest.UserAgent = "Mozilla/5.0 (Windows NT 5.1; rv:2.0.1) Gecko/20100101 Firefox/4.0.1";
             webrequest.ContentType = "application/x-www-form-urlencoded";
             webrequest.ContentLength = byteArray.Length;
-            // The stream is not disposed if Write throws, and neither the response nor the reader
-            // is ever closed.
+            // The stream is not disposed if Write throws.
             Stream newStream = webrequest.GetRequestStream();
             newStream.Write(byteArray, 0, byteArray.Length);
             newStream.Close();
             // Any HTTP error or network failure throws from here. The list readers catch it and
             // return an empty result, while the add and update posts pass it on to their caller.
-            HttpWebResponse response = (HttpWebResponse)webrequest.GetResponse();
-            StreamReader sr = new StreamReader(response.GetResponseStream(), Encoding.UTF8);
-            string searchResult = sr.ReadToEnd();
-            return searchResult;
+            // The response is closed, which frees its connection: Mono holds it until then, and
+            // after two open ones every further call to the service waits until it times out.
+            using (HttpWebResponse response = (HttpWebResponse)webrequest.GetResponse())
+            using (StreamReader sr = new StreamReader(response.GetResponseStream(), Encoding.UTF8))
+            {
+                string searchResult = sr.ReadToEnd();
+                return searchResult;
+            }
         }
     }
 }
