@@ -7,7 +7,7 @@ using XLuSharpLibrary.DbAccess;
 namespace QuaroRo.Business.BaseData
 {
     /// <summary>
-    /// 会员：Status 0 未激活，1 正常，2 已退卡
+    /// 会员：Status 0 正常，1 已退卡（MemberForm2 只许对 0 充值、换卡、退卡，并拒绝对 1 充值）
     /// </summary>
     public class Member
     {
@@ -20,7 +20,7 @@ namespace QuaroRo.Business.BaseData
         private decimal _Balance;
         private int _Point;
         private string _LastTime;
-        private int _Status = 1;
+        private int _Status;
         private string _Other;
         private string _Remark;
 
@@ -107,11 +107,11 @@ namespace QuaroRo.Business.BaseData
                 switch (Status)
                 {
                     case 0:
-                        return "未激活";
-                    case 1:
                         return "正常";
-                    default:
+                    case 1:
                         return "已退卡";
+                    default:
+                        return "停用";
                 }
             }
         }
@@ -149,7 +149,7 @@ namespace QuaroRo.Business.BaseData
         /// </summary>
         public List<Member> SelectList(string findKey, bool showAll)
         {
-            string sql = "select * from member where (mid like @key or mname like @key or mphone like @key) and (@all=1 or mstatus<>2) order by mid";
+            string sql = "select * from member where (mid like @key or mname like @key or mphone like @key) and (@all=1 or mstatus<>1) order by mid";
             List<Member> list = new List<Member>();
             DataTable dt = StaticValue.SelectTable(sql, new SqlCeParameter("@key", (findKey ?? "") + "%"), new SqlCeParameter("@all", showAll ? 1 : 0));
             foreach (DataRow dr in dt.Rows)
@@ -234,7 +234,7 @@ namespace QuaroRo.Business.BaseData
                 new SqlCeParameter("@mremark",Remark),
                 new SqlCeParameter("@mid",ID)
             };
-            return new SQLHelper().ExecuteSql("update member set mremark=@mremark,mstatus=2 where mid=@mid", parameters);
+            return new SQLHelper().ExecuteSql("update member set mremark=@mremark,mstatus=1 where mid=@mid", parameters);
         }
 
         /// <summary>
