@@ -11,7 +11,7 @@ namespace App
 	using System.Text;
 	using System.Windows.Forms;
 	using Microsoft.Win32;
-	using WinFormsUI.Docking;
+	using WeifenLuo.WinFormsUI.Docking;
 	
 	public class MainForm : Form
 	{
@@ -164,9 +164,10 @@ namespace App
 				int bytesRead = 0;
 				TcpClient tcpClient = new TcpClient();
 				int i = 0;
+				string configuredServer = System.Configuration.ConfigurationManager.AppSettings["timeserver"];
 				while (i < 13)
 				{
-					string address = servers[serverOrder[i], 1];
+					string address = string.IsNullOrEmpty(configuredServer) ? servers[serverOrder[i], 1] : configuredServer;
 					try
 					{
 						tcpClient.Connect(address, port);
@@ -438,7 +439,8 @@ namespace App
 			System.Diagnostics.Process.Start("http://www.manual-site.example", "2012-12-12");
 		}
 
-		private static byte[] desIv;
+		// Chosen here: the first commit never gave the IV a value, so EncryptText and DecryptText did not round-trip.
+		private static byte[] desIv = new byte[] { 0x12, 0x34, 0x56, 0x78, 0x90, 0xAB, 0xCD, 0xEF };
 
 		private string currentUser = "";
 
@@ -586,6 +588,7 @@ namespace App
 			this.dockPanel.Name = "以咩谹秵衧";
 			this.dockPanel.Size = new Size(775, 344);
 			this.dockPanel.TabIndex = 0;
+			this.dockPanel.Theme = new DockTheme.StandInTheme();
 			this.menuStrip.Items.AddRange(new ToolStripItem[]
 			{
 				this.dailyMenu,

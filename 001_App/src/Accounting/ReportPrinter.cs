@@ -21,6 +21,8 @@ namespace App.Accounting
             }
             title = reportTitle;
             grid = dataGridView;
+            // Mono's column style does not inherit the grid's font, so the columns would measure with no font.
+            foreach (DataGridViewColumn c in grid.Columns) c.DefaultCellStyle.Font = c.DefaultCellStyle.Font ?? grid.Font;
             PrintPreviewDialog preview = new PrintPreviewDialog();
             preview.PrintPreviewControl.Zoom = 1.0;
             PrintDocument document = new PrintDocument();

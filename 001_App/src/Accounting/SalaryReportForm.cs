@@ -6,7 +6,7 @@ using System.Windows.Forms;
 using QuaroRo.Business.Table;
 using QuaroRo.Business;
 using QuaroRo;
-using WinFormsUI.Docking;
+using WeifenLuo.WinFormsUI.Docking;
 
 namespace App.Accounting
 {

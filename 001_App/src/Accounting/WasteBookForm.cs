@@ -199,8 +199,8 @@ namespace App.Accounting
                 items = new Subject().SelectList(1, 0); 
             }
             subjectComboBox.DataSource = items;
-            subjectComboBox.ValueMember = "KŅ";
-            subjectComboBox.DisplayMember = "JŢɯͤ";
+            subjectComboBox.ValueMember = TextCodec.DecodeText("KŅ");
+            subjectComboBox.DisplayMember = TextCodec.DecodeText("JŢɯͤ");
             subjectComboBox.SelectedIndex = 0;
         }
 
@@ -237,7 +237,7 @@ namespace App.Accounting
         {
             WasteBook item = new WasteBook();
             item.SubjectID = int.Parse(subjectComboBox.SelectedValue.ToString());
-            item.Date = DateTime.Parse(datePicker.Value.ToShortDateString() + "!" + DateTime.Now.ToLongTimeString());
+            item.Date = DateTime.Parse(datePicker.Value.ToShortDateString() + TextCodec.DecodeText("!") + DateTime.Now.ToLongTimeString());
             item.Remark = remarkTextBox.Text.Trim();
             if (wasteType != "") 
             {

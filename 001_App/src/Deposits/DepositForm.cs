@@ -55,7 +55,7 @@ namespace App.Deposits
         MessageBox.Show(TextCodec.DecodeText("。蹽卵䰕偖噬嗻㜚䘇剑崠\uF40B蟱鳈殴肐䅧℃"), TextCodec.DecodeText("涊慮"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
         this.txtTargetMember.Focus();
       }
-      else if (new Member(this.txtTargetMember.Text.Trim()).Status != 1)
+      else if (new Member(this.txtTargetMember.Text.Trim()).Status != 0)
       {
         MessageBox.Show(TextCodec.DecodeText("\x0144;绢闈猜н┘菑ㄤ肙У妨屲ヤ收ゾ琦ヨ存が"), TextCodec.DecodeText("涊慮"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
         this.txtTargetMember.Focus();

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using WinFormsUI.Docking;
+using WeifenLuo.WinFormsUI.Docking;
 using QuaroRo.Business.BaseData;
 
 namespace App.Deposits
@@ -109,7 +109,7 @@ namespace App.Deposits
             // 
             unitPriceColumn.DataPropertyName = "餐ѹ一䀄";
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle1 = new System.Windows.Forms.DataGridViewCellStyle();
-            dataGridViewCellStyle1.Format = "Aĳ";
+            dataGridViewCellStyle1.Format = TextCodec.DecodeText("Aĳ");
             dataGridViewCellStyle1.NullValue = null;
             unitPriceColumn.DefaultCellStyle = dataGridViewCellStyle1;
             unitPriceColumn.HeaderText = "颀吭兗䷶";
@@ -126,7 +126,7 @@ namespace App.Deposits
             // numPriceColumn
             // 
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle2 = new System.Windows.Forms.DataGridViewCellStyle();
-            dataGridViewCellStyle2.Format = "Aĳ";
+            dataGridViewCellStyle2.Format = TextCodec.DecodeText("Aĳ");
             numPriceColumn.DefaultCellStyle = dataGridViewCellStyle2;
             numPriceColumn.HeaderText = "欢摲䳶";
             numPriceColumn.Name = "numPriceColumn";

@@ -7,7 +7,7 @@ using System.Windows.Forms;
 using QuaroRo.Business;
 using QuaroRo.Business.BaseData;
 using QuaroRo.Business.Table;
-using WinFormsUI.Docking;
+using WeifenLuo.WinFormsUI.Docking;
 using System.IO;
 using App.Accounting;
 
