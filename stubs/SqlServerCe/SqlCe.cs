@@ -165,10 +165,9 @@ namespace System.Data.SqlServerCe
                 DateTime date = args[1] is DateTime ? (DateTime)args[1] : DateTime.Parse(args[1].ToString(), CultureInfo.InvariantCulture);
                 switch (args[0].ToString().ToLowerInvariant())
                 {
-                    case "year": case "yy": case "yyyy": return date.Year;
-                    case "month": case "mm": case "m": return date.Month;
-                    case "day": case "dd": case "d": return date.Day;
-                    case "hour": case "hh": return date.Hour;
+                    case "year": return date.Year;
+                    case "month": return date.Month;
+                    case "day": return date.Day;
                     default: throw new ArgumentException("datepart: " + args[0]);
                 }
             }
