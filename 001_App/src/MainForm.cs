@@ -76,6 +76,8 @@ namespace App
 			{
 				MessageBox.Show(TextCodec.DecodeText("朠蹤䳼廻诏战ت賲衐痸奔傷"), TextCodec.DecodeText("硬誥"), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 				Application.Exit();
+				// Under Mono a message box shown after Exit takes its quit message, and the program ran on.
+				return;
 			}
 			this.softwareKey = Registry.CurrentUser.OpenSubKey("Software", true);
 			if ((this.trialKey = this.softwareKey.OpenSubKey("Trm", true)) == null)
