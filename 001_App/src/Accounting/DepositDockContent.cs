@@ -40,20 +40,31 @@ namespace App.Accounting
             List<Deposit> list = new Deposit().SelectList("", dateFilterControl1.Year, dateFilterControl1.Month);
             dataGridView1.AutoGenerateColumns = false;
             dataGridView1.Rows.Clear();
+            foreach (Deposit d in list)
+            {
+                dataGridView1.Rows.Add(d.Date, d.MemberID, d.ModeText, d.Money, d.Remark);
+            }
+            label2.Text = TotalsText(list);
+        }
+
+        /// <summary>
+        /// 存款的合计，以及每种方式的合计
+        /// </summary>
+        internal static string TotalsText(List<Deposit> list)
+        {
             decimal total = 0;
-            decimal[] modeTotals = new decimal[5];
+            decimal[] modeTotals = new decimal[Deposit.ModeNames.Length];
             foreach (Deposit d in list)
             {
                 total = total + d.Money;
                 modeTotals[d.Mode] = modeTotals[d.Mode] + d.Money;
-                dataGridView1.Rows.Add(d.Date, d.MemberID, d.ModeText, d.Money, d.Remark);
             }
             string text = "合计：" + total.ToString(TextCodec.DecodeText("dĳ"));
             for (int mode = 0; mode < modeTotals.Length; mode++)
             {
-                text = text + "    " + new Deposit { Mode = mode }.ModeText + "：" + modeTotals[mode].ToString(TextCodec.DecodeText("dĳ"));
+                text = text + "    " + Deposit.ModeNames[mode] + "：" + modeTotals[mode].ToString(TextCodec.DecodeText("dĳ"));
             }
-            label2.Text = text;
+            return text;
         }
 
         private void dateFilterControl1_SelectedIndexChanged(object sender, EventArgs e)

@@ -60,18 +60,10 @@ namespace App.Deposits {
             List<Deposit> list = new Deposit().SelectList(this.memberId, this.monthPaginationControlBase1.Year, this.monthPaginationControlBase1.Month);
             this.dataGridViewDeposits.AutoGenerateColumns = false;
             this.dataGridViewDeposits.Rows.Clear();
-            decimal total = 0M;
-            decimal[] modeTotals = new decimal[5];
             foreach (Deposit current in list) {
-                total += current.Money;
-                modeTotals[current.Mode] += current.Money;
                 this.dataGridViewDeposits.Rows.Add(new object[] { current.Date, current.ModeText, current.Money, current.Remark });
             }
-            string text = "合计：" + total.ToString(TextCodec.DecodeText("dĳ"));
-            for (int mode = 0; mode < modeTotals.Length; mode++) {
-                text = text + "    " + new Deposit { Mode = mode }.ModeText + "：" + modeTotals[mode].ToString(TextCodec.DecodeText("dĳ"));
-            }
-            this.labelTotal.Text = text;
+            this.labelTotal.Text = App.Accounting.DepositDockContent.TotalsText(list);
         }
 
         private void monthPaginationControlBase1_SelectedIndexChanged(object sender, EventArgs e) {

@@ -23,9 +23,11 @@ namespace QuaroRo.Business.Table
         public string MemberID { get { return _MemberID; } set { _MemberID = value; } }
         public decimal Money { get { return _Money; } set { _Money = value; } }
         public int Mode { get { return _Mode; } set { _Mode = value; } }
+        /// <summary>各方式的名称，按 Mode 排列</summary>
+        public static readonly string[] ModeNames = { "充值", "转出", "转入", "赠送", "退款" };
         public string ModeText
         {
-            get { return new string[] { "充值", "转出", "转入", "赠送", "退款" }[Mode]; }
+            get { return ModeNames[Mode]; }
         }
         public DateTime Date { get { return _Date; } set { _Date = value; } }
         public string Remark { get { return _Remark; } set { _Remark = value; } }
