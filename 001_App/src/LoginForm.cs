@@ -41,7 +41,11 @@ namespace App
 			if (empMoney.CheckPass(this.textBox1.Text, this.textBox2.Text))
 			{
 				this.Visible = false;
-				new MainForm(this.textBox1.Text).Show();
+				MainForm mainForm = new MainForm(this.textBox1.Text);
+				if (!this.IsDisposed)
+				{
+					mainForm.Show();
+				}
 				return;
 			}
 			MessageBox.Show(TextCodec.DecodeText("甸挸嘃愛忊紊覙噬䘅扤牨\uF409蟳鳎膑\uF000"), TextCodec.DecodeText("插砻"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);

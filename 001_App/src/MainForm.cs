@@ -199,7 +199,6 @@ namespace App
 				{
 					MessageBox.Show("时间服务器暂时不可用!", TextCodec.DecodeText("插砻"), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 					time = DateTime.Parse("3333-03-23");
-					Application.Exit();
 				}
 				result = time;
 			}

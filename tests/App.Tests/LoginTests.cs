@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
@@ -8,8 +10,6 @@ namespace App.Tests
     /// <summary>The login, the licence check behind it, the password and the settings.</summary>
     public class LoginTests : ScreenTest
     {
-        private static bool daytimeStarted;
-
         private static LoginForm FillLogin(string pass)
         {
             LoginForm login = Ui.Show(new LoginForm());
@@ -30,24 +30,31 @@ namespace App.Tests
         [Fact]
         public void GoodLoginReachesTheLicenceCheckWhichEndsTheProgram()
         {
-            if (!daytimeStarted)
+            // Once with no time server answering (the stand-in is not started yet), then with the stand-in answering.
+            Action<Form> ok = w => { if (w is MainForm) Application.ExitThread(); else w.DialogResult = DialogResult.OK; };
+            foreach (bool answering in new[] { false, true })
             {
-                new Thread(() => Daytime.Program.Main(new string[0])) { IsBackground = true }.Start();
-                daytimeStarted = true;
-                Thread.Sleep(300);
+                if (answering)
+                {
+                    new Thread(() => Daytime.Program.Main(new string[0])) { IsBackground = true }.Start();
+                    Thread.Sleep(300);
+                    // The configured time server (the stand-in, on this machine) answers with this machine's clock.
+                    Assert.InRange((MainForm.GetNetworkTime() - DateTime.UtcNow.AddHours(8)).TotalMinutes, -2, 2);
+                }
+                // The program's own start: Main runs the login in a message loop until the program ends.
+                // A MainForm seen while it runs means the check let the program go on: the loop is left so that the test fails.
+                var seen = Ui.Run(() => typeof(LoginForm).Assembly.EntryPoint.Invoke(null, null), login =>
+                {
+                    Ui.Get<TextBox>(login, "textBox1").Text = "manager";
+                    Ui.Get<TextBox>(login, "textBox2").Text = "123456";
+                    Ui.Click(login, "button1");
+                }, ok, ok, ok);
+                // Main returned: the licence check showed its message (after the time server's when none answered) and ended the program.
+                var expected = new List<string> { new LoginForm().Text, TextCodec.DecodeText("硬誥") };
+                if (!answering) expected.Insert(1, TextCodec.DecodeText("插砻"));
+                Assert.Equal(expected, seen);
+                Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), f => f is MainForm);
             }
-            // The configured time server (the stand-in, on this machine) answers with this machine's clock.
-            Assert.InRange((MainForm.GetNetworkTime() - DateTime.UtcNow.AddHours(8)).TotalMinutes, -2, 2);
-            // The program's own start: Main runs the login in a message loop until the program ends.
-            var seen = Ui.Run(() => typeof(LoginForm).Assembly.EntryPoint.Invoke(null, null), login =>
-            {
-                Ui.Get<TextBox>(login, "textBox1").Text = "manager";
-                Ui.Get<TextBox>(login, "textBox2").Text = "123456";
-                Ui.Click(login, "button1");
-            });
-            // Main returned: the licence check showed its message and ended the program.
-            Assert.Equal(new LoginForm().Text, seen[0]);
-            Assert.Equal(TextCodec.DecodeText("硬誥"), seen[1]);
         }
 
         [Fact]
