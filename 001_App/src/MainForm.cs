@@ -825,8 +825,8 @@ namespace App
 			base.AutoScaleDimensions = new SizeF(6f, 12f);
 			base.AutoScaleMode = AutoScaleMode.Font;
 			base.ClientSize = new Size(775, 441);
-			base.Controls.Add(this.statusStrip);
 			base.Controls.Add(this.dockPanel);
+			base.Controls.Add(this.statusStrip);
 			base.Controls.Add(this.mainToolStrip);
 			base.Controls.Add(this.menuStrip);
 			base.Icon = (Icon)componentResourceManager.GetObject("彀徏忁彃彄彅彆彇");

@@ -212,7 +212,7 @@ namespace App.Tests
         }
 
         [Fact]
-        public void RemarkIsSavedFromTheCheckout()
+        public void RemarkIsSavedFromTheCheckoutAndKeptWhenTheBillIsSettled()
         {
             PaymentsPanel p = Ui.Show(new PaymentsPanel());
             Pays bill = Bill(p, "M1");
@@ -220,6 +220,8 @@ namespace App.Tests
             Ui.Run(() => Ui.Click(p, "remarkButton"), f => { Get<TextBox>(f, "remarkTextBox").Text = "下次再来"; Ui.Click(f, "saveButton"); });
             Assert.Equal("下次再来", new Pays(bill.PayID).Remark);
             Assert.Equal("下次再来", Get<DataGridView>(p, "paysGrid").Rows[0].Cells[6].Value);
+            Settle(p, f => Get<RadioButton>(f, "radioButtonAware").Checked = true);
+            Assert.Equal(QuaroRo.Business.Logical.MoneyModeString.MoneyModeStringDefault + "下次再来", new Pays(bill.PayID).Remark);
             p.Close();
         }
 

@@ -100,9 +100,10 @@ namespace App.Tests
         }
 
         [Fact]
-        public void EditedMemberKeepsCardNumberAndBalance()
+        public void EditedMemberKeepsCardNumberBalanceAndStatus()
         {
             Seed("1001", "张三", 500);
+            Seed("1002", "李四", 0, 1);
             MemberForm2 f = Screen("1001");
             bool readOnly = false;
             string shown = null;
@@ -118,7 +119,12 @@ namespace App.Tests
             Assert.Equal("张三", shown);
             Assert.Equal("张三丰", Grid(f).Rows[0].Cells[2].Value);
             Member m = new Member("1001");
-            Assert.Equal(("老客", 500M), (m.Remark, m.Balance));
+            Assert.Equal(("老客", 500M, 0), (m.Remark, m.Balance, m.Status));
+            // A refunded card stays refunded: only the refund closes a card.
+            Ui.Get<CheckBox>(f, "chb_ShowAll").Checked = true;
+            Grid(f).CurrentCell = Grid(f).Rows[Array.IndexOf(Ids(f), "1002")].Cells[0];
+            Ui.Run(() => Ui.Call(f, "编辑MToolStripMenuItem_Click"), d => Ui.Click(d, "btn_OK"));
+            Assert.Equal(1, new Member("1002").Status);
             f.Close();
         }
 
@@ -259,6 +265,8 @@ namespace App.Tests
                 return made != null;
             }));
             Assert.Equal(1, pages);
+            // The headers are drawn in each column's inherited fore colour: an empty one draws no text.
+            Assert.DoesNotContain(Grid(f).Columns.Cast<DataGridViewColumn>(), c => c.InheritedStyle.ForeColor.IsEmpty);
             f.Close();
         }
     }

@@ -23,8 +23,6 @@ namespace App.Deposits
         private ComboBox cmb_Card;
         private Label lab_Point;
         private NumericUpDown nud_Point;
-        private Label lab_Status;
-        private ComboBox cmb_Status;
         private Label lab_Other;
         private TextBox txb_Other;
         private Label lab_Remark;
@@ -57,7 +55,6 @@ namespace App.Deposits
             this.cmb_Card.ValueMember = "ID";
             this.cmb_Card.DisplayMember = "CardName";
             this.cmb_Sex.SelectedIndex = 0;
-            this.cmb_Status.SelectedIndex = 0;
             if (this.memberID != "")
             {
                 Member member = new Member(this.memberID);
@@ -72,7 +69,6 @@ namespace App.Deposits
                 this.txb_Phone.Text = member.Phone;
                 this.cmb_Card.SelectedValue = member.CardID;
                 this.nud_Point.Value = member.Point;
-                this.cmb_Status.SelectedIndex = member.Status;
                 this.txb_Other.Text = member.Other;
                 this.txb_Remark.Text = member.Remark;
             }
@@ -107,7 +103,6 @@ namespace App.Deposits
             member.Phone = this.txb_Phone.Text.Trim();
             member.CardID = Convert.ToInt32(this.cmb_Card.SelectedValue);
             member.Point = (int)this.nud_Point.Value;
-            member.Status = this.cmb_Status.SelectedIndex;
             member.Other = this.txb_Other.Text.Trim();
             member.Remark = this.txb_Remark.Text.Trim();
             if (this.memberID == "")
@@ -152,8 +147,6 @@ namespace App.Deposits
             this.cmb_Card = new System.Windows.Forms.ComboBox();
             this.lab_Point = new System.Windows.Forms.Label();
             this.nud_Point = new System.Windows.Forms.NumericUpDown();
-            this.lab_Status = new System.Windows.Forms.Label();
-            this.cmb_Status = new System.Windows.Forms.ComboBox();
             this.lab_Other = new System.Windows.Forms.Label();
             this.txb_Other = new System.Windows.Forms.TextBox();
             this.lab_Remark = new System.Windows.Forms.Label();
@@ -285,27 +278,6 @@ namespace App.Deposits
             this.nud_Point.Size = new System.Drawing.Size(100, 21);
             this.nud_Point.TabIndex = 13;
             // 
-            // lab_Status
-            // 
-            this.lab_Status.AutoSize = true;
-            this.lab_Status.Location = new System.Drawing.Point(12, 204);
-            this.lab_Status.Name = "lab_Status";
-            this.lab_Status.Size = new System.Drawing.Size(41, 12);
-            this.lab_Status.TabIndex = 14;
-            this.lab_Status.Text = "状态：";
-            // 
-            // cmb_Status
-            // 
-            this.cmb_Status.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.cmb_Status.Items.AddRange(new object[] {
-            "正常",
-            "已退卡",
-            "停用"});
-            this.cmb_Status.Location = new System.Drawing.Point(83, 201);
-            this.cmb_Status.Name = "cmb_Status";
-            this.cmb_Status.Size = new System.Drawing.Size(80, 20);
-            this.cmb_Status.TabIndex = 15;
-            // 
             // lab_Other
             // 
             this.lab_Other.AutoSize = true;
@@ -381,8 +353,6 @@ namespace App.Deposits
             this.Controls.Add(this.cmb_Card);
             this.Controls.Add(this.lab_Point);
             this.Controls.Add(this.nud_Point);
-            this.Controls.Add(this.lab_Status);
-            this.Controls.Add(this.cmb_Status);
             this.Controls.Add(this.lab_Other);
             this.Controls.Add(this.txb_Other);
             this.Controls.Add(this.lab_Remark);

@@ -108,7 +108,7 @@ namespace QuaroRo.Business.Table
         }
 
         /// <summary>
-        /// 结算：保存方式、收款、找零与备注，单据记为已结算
+        /// 结算：保存方式、收款、找零，备注为结算说明接上单据原有的备注，单据记为已结算
         /// </summary>
         public int UpdatePaysOK()
         {
@@ -116,7 +116,7 @@ namespace QuaroRo.Business.Table
                 new SqlCeParameter("@paytype",PayType),
                 new SqlCeParameter("@cash",Cash),
                 new SqlCeParameter("@zero",Zero),
-                new SqlCeParameter("@remark",Remark),
+                new SqlCeParameter("@remark",Remark + new Pays(PayID).Remark),
                 new SqlCeParameter("@payid",PayID)
             };
             return new SQLHelper().ExecuteSql("update pays set paytype=@paytype,cash=@cash,zero=@zero,remark=@remark,status=1 where payid=@payid and status=0", parameters);
