@@ -41,11 +41,11 @@ namespace App.Tests
                 Save(f, "button_Save");
             });
 
-        static Action<Form> FillEmployee(string code, string name) => f =>
+        static Action<Form> FillEmployee(string code, string name, int post = 1) => f =>
         {
             Ui.Get<TextBox>(f, "codeTxt").Text = code;
             Ui.Get<TextBox>(f, "nameTxt").Text = name;
-            Ui.Get<ComboBox>(f, "postComb").SelectedIndex = 1;
+            Ui.Get<ComboBox>(f, "postComb").SelectedIndex = post;
             Ui.Get<TextBox>(f, "mobieTxt").Text = "13800000000";
             Save(f, "okBt");
         };
@@ -155,8 +155,11 @@ namespace App.Tests
             Assert.Single(new Employee().SelectList());
 
             Select(panel, "staffGrid", 0);
-            Assert.Single(Ui.Run(() => Ui.Click(panel, "editButton"), FillEmployee("7", "张三丰")));
-            Assert.Equal(new[] { "张三丰" }, Col(panel, "staffGrid", 2));
+            // Another seeded post, picked while editing, brings its salary and bonus into the form.
+            Assert.Single(Ui.Run(() => Ui.Click(panel, "editButton"), FillEmployee("7", "张三丰", 2)));
+            Assert.Equal(new[] { "张三丰", new Post(2).Name }, new[] { 2, 3 }.Select(c => Col(panel, "staffGrid", c)[0]));
+            Employee edited = new Employee().SelectList()[0];
+            Assert.Equal((new Post(2).Salary, new Post(2).Bonus), (edited.Salary, edited.Bonus));
             panel.Close();
         }
     }

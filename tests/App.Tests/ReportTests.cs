@@ -184,8 +184,9 @@ namespace App.Tests
             DataGridView grid = Ui.Get<DataGridView>(form, "dataGridView1");
             Assert.Equal(1, grid.Rows.Count);
             Assert.Equal(7, grid.Rows[0].Cells[0].Value);
-            Assert.Equal(30m, Cell(grid, 0, 3));
-            Assert.Equal(2130m, Cell(grid, 0, 8));
+            // Only the item not marked as earning no commission counts.
+            Assert.Equal(50m, Cell(grid, 0, 3));
+            Assert.Equal(2150m, Cell(grid, 0, 8));
             form.Close();
         }
 

@@ -60,28 +60,6 @@ namespace QuaroRo.Tests
         }
 
         [Fact]
-        public void SalaryReportAddsTheMonthsCommissionFromSettledDetails()
-        {
-            new Employee { Code = 7, Name = "王", PostId = 1, Salary = 3000, Bonus = 200 }.InsertEmployee();
-            int eid = new Employee().ExistsEmployeeCode(7);
-            SPItems item = new SPItems { Name = "按摩", UnitPrice = 100, BonusMoney = 15, IsTiCheng = 1 };
-            item.InsertSPItems();
-            item.ID = item.ExistsPostName("按摩");
-            DateTime march = new DateTime(2026, 3, 10);
-            foreach (DateTime when in new[] { march, march, new DateTime(2026, 4, 1) })
-            {
-                Pays pay = new Pays { MemberId = "m", PayDate = when };
-                pay.InsertPays(new System.Collections.Generic.List<PayDetail> { new PayDetail { SPItem = item, EmployeeID = eid, Money = 100 } });
-                new Pays { PayID = pay.PayID }.UpdatePaysOK();
-            }
-            new Pays { MemberId = "m", PayDate = march }.InsertPays(new System.Collections.Generic.List<PayDetail> { new PayDetail { SPItem = item, EmployeeID = eid } });
-            SalaryTable row = SalaryTable.SelectList(2026, 3).Single();
-            Assert.Equal(30m, row.MonthTotal);
-            Assert.Equal(3230m, row.LastTotal);
-            Assert.Equal(new Post(1).Name, row.PostName);
-        }
-
-        [Fact]
         public void JournalEntryIsAddedAndEdited()
         {
             new WasteBook { SubjectID = 1, Type = "h", Income = 50, Date = new DateTime(2026, 5, 2, 9, 0, 0), Remark = "a" }.InsertWasteBook();

@@ -29,5 +29,5 @@ insert into card (cname) values ('普通卡');
 insert into card (cname) values ('金卡');
 insert into subject (sname, sreadme, stype) values ('营业收入', '', 2);
 insert into subject (sname, sreadme, stype) values ('日常开支', '', 1);
-insert into post (pname, psalary, pbonus) values ('美容师', 3000, 200);
-insert into post (pname, psalary, pbonus) values ('前台', 2500, 100);
+insert into post (pname, psalary, pbonus) values ('美容师', 3000, 0.1);
+insert into post (pname, psalary, pbonus) values ('前台', 2500, 0.05);

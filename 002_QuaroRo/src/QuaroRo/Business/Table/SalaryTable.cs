@@ -34,13 +34,13 @@ namespace QuaroRo.Business.Table
         }
 
         /// <summary>
-        /// 某月各员工的工资：提成为当月已结算单据中该员工所做、计提成项目的提成金额之和
+        /// 某月各员工的工资：提成为当月已结算单据中该员工所做、计提成项目（IsTiCheng 为 0；ItemEditForm 勾选的是不计提成的项目）的提成金额之和
         /// </summary>
         public static List<SalaryTable> SelectList(int year, int month)
         {
             string sql = "select employee.ecode, employee.ename, post.pname, employee.esalary, employee.ebonus,"
                 + " (select coalesce(sum(items.ibonusmoney),0) from paydetail inner join pays on pays.payid=paydetail.payid inner join items on items.iid=paydetail.iid"
-                + " where paydetail.eid=employee.eid and pays.status=1 and items.iistc=1 and datepart(year,pays.paydate)=@year and datepart(month,pays.paydate)=@month) as monthtotal"
+                + " where paydetail.eid=employee.eid and pays.status=1 and items.iistc=0 and datepart(year,pays.paydate)=@year and datepart(month,pays.paydate)=@month) as monthtotal"
                 + " from employee left join post on post.pid=employee.pid order by employee.ecode";
             List<SalaryTable> list = new List<SalaryTable>();
             foreach (DataRow dr in StaticValue.SelectTable(sql, new SqlCeParameter("@year", year), new SqlCeParameter("@month", month)).Rows)
