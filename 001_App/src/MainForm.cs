@@ -51,7 +51,7 @@ namespace App
 			string result;
 			try
 			{
-				byte[] rgbKey = Encoding.UTF8.GetBytes(key);
+				byte[] rgbKey = Encoding.UTF8.GetBytes(key.Substring(0, 8));
 				byte[] rgbIV = desIv;
 				byte[] cipherBytes = Convert.FromBase64String(text);
 				DESCryptoServiceProvider descryptoServiceProvider = new DESCryptoServiceProvider();

@@ -59,9 +59,9 @@ namespace MemberService
                 {
                     answer = Answer(c.Request.Url.AbsolutePath.ToLowerInvariant(), Form(body));
                 }
-                catch (FormatException)
+                catch (Exception e) when (e is FormatException || e is OverflowException)
                 {
-                    answer = "0"; // a number field that is not a number
+                    answer = "0"; // a number field that is not a number, or one too big
                 }
                 if (answer == null)
                     c.Response.StatusCode = 404;

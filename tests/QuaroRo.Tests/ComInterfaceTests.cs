@@ -108,6 +108,7 @@ namespace QuaroRo.Tests
             Assert.Equal("0", ComInterface.getGzAddcongzi_je("nobody", 100, 0, "money"));
             Assert.Equal("0", ComInterface.getGzAddjifen_cz("nobody", 1));
             Assert.Equal("0", ComInterface.getGzAddxiaofei_xf("o1", "abc", "spend"));
+            Assert.Equal("0", ComInterface.getGzAddxiaofei_xf("o1", "99999999999999999999999999999999", "spend")); // too big: the service answers and lives on
             Assert.Null(ComInterface.getUserInfo("nobody").openid);
             Assert.Equal("0", ComInterface.getUserInfo("o1").jine);
         }

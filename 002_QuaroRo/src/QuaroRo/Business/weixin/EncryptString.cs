@@ -82,11 +82,6 @@ namespace QuaroRo.Business.weixin
                 int lenNum = 0;
                 for (int i = 0; i <= strlen; i++)
                 {
-                    if (lenNum >= strlen)
-                    {
-                        str = str.Substring(0, i) + @"...";
-                        break;
-                    }
                     if (i >= str.Length)
                     {
                         str = str.Substring(0, i);
@@ -95,6 +90,11 @@ namespace QuaroRo.Business.weixin
                     int asc = Math.Abs(Convert.ToInt32(str[i]));
                     if (asc > 255) lenNum += 2;
                     else lenNum++;
+                    if (lenNum > strlen)
+                    {
+                        str = str.Substring(0, i) + @"...";
+                        break;
+                    }
                 }
                 return str;
             }
