@@ -67,7 +67,7 @@ namespace App
 						if (empMoney.CheckPass(this.txtName.Text, this.txtOldPass.Text))
 						{
 							empMoney.ChangePass(this.txtName.Text, this.txtOldPass.Text, this.txtNewPass.Text);
-							MessageBox.Show(TextCodec.DecodeText("寁礇䷫昽易垝豈"), TextCodec.DecodeText("插砻"), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+							MessageBox.Show(TextCodec.DecodeText("寁礇䷫昽易垝\uF900"), TextCodec.DecodeText("插砻"), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 						}
 						else
 						{

@@ -85,7 +85,7 @@ namespace App.Accounting
                     s.LastTotal
                     );
             }
-            label5.Text = TextCodec.DecodeText("吀誦妘僔姡衇落\uF8E4") + xiaoJi.ToString(TextCodec.DecodeText("dĳ"));
+            label5.Text = TextCodec.DecodeText("吀誦妘僔姡衇\uF918\uF8E4") + xiaoJi.ToString(TextCodec.DecodeText("dĳ"));
             label5.Top = this.ClientSize.Height - 18;
         }
 
@@ -145,7 +145,7 @@ namespace App.Accounting
             this.label2.Name = "label2";
             this.label2.Size = new Size(77, 12);
             this.label2.TabIndex = 0;
-            this.label2.Text = TextCodec.DecodeText("挏影攌賄櫦福");
+            this.label2.Text = TextCodec.DecodeText("挏影攌賄櫦\uFA1B");
 
             this.comboBox1.FormattingEnabled = true;
             this.comboBox1.Location = new Point(95, 12);
@@ -266,7 +266,7 @@ namespace App.Accounting
             this.label5.Name = "label5";
             this.label5.Size = new Size(101, 12);
             this.label5.TabIndex = 13;
-            this.label5.Text = TextCodec.DecodeText("吀誦妘僔姡衇落\uF8E4");
+            this.label5.Text = TextCodec.DecodeText("吀誦妘僔姡衇\uF918\uF8E4");
 
             this.AutoScaleDimensions = new SizeF(6F, 12F);
             this.AutoScaleMode = AutoScaleMode.Font;

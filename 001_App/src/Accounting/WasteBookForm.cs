@@ -99,7 +99,7 @@ namespace App.Accounting
             remarkLabel.Name = "remarkLabel";
             remarkLabel.Size = new System.Drawing.Size(41, 12);
             remarkLabel.TabIndex = 23;
-            remarkLabel.Text = "摛袃ﴛ";
+            remarkLabel.Text = TextCodec.DecodeText("摛袃ﴛ");
             // 
             // dateLabel
             // 
@@ -108,7 +108,7 @@ namespace App.Accounting
             dateLabel.Name = "dateLabel";
             dateLabel.Size = new System.Drawing.Size(41, 12);
             dateLabel.TabIndex = 22;
-            dateLabel.Text = "旵银ﴛ";
+            dateLabel.Text = TextCodec.DecodeText("旵银ﴛ");
             // 
             // amountLabel
             // 
@@ -117,7 +117,7 @@ namespace App.Accounting
             amountLabel.Name = "amountLabel";
             amountLabel.Size = new System.Drawing.Size(41, 12);
             amountLabel.TabIndex = 21;
-            amountLabel.Text = "釒馟ﴛ";
+            amountLabel.Text = TextCodec.DecodeText("釒馟ﴛ");
             // 
             // subjectLabel
             // 
@@ -149,7 +149,7 @@ namespace App.Accounting
             this.Name = "WasteBookForm";
             this.ShowInTaskbar = false;
             this.StartPosition = FormStartPosition.CenterParent;
-            this.Text = "攲搬尒痯";
+            this.Text = TextCodec.DecodeText("攲搬尒痯");
             this.Load += new System.EventHandler(WasteBookForm_Load);
             ((System.ComponentModel.ISupportInitialize)(amountNumericUpDown)).EndInit();
             this.ResumeLayout(false);
@@ -174,11 +174,11 @@ namespace App.Accounting
 
             if (wasteType == "h")
             {
-                this.Text = "斴妝朴剤";
+                this.Text = TextCodec.DecodeText("斴妝朴剤");
             }
             else
             {
-                this.Text = "斴妝札勻";
+                this.Text = TextCodec.DecodeText("斴妝札勻");
             }
         }
         private decimal wasteBookId = 0;

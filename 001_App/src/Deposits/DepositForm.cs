@@ -159,7 +159,7 @@ namespace App.Deposits
       this.lblTarget.Name = TextCodec.DecodeText("");
       this.lblTarget.Size = new Size(89, 12);
       this.lblTarget.TabIndex = 25;
-      this.lblTarget.Text = TextCodec.DecodeText("轫偣䴟坜坢囵亂");
+      this.lblTarget.Text = TextCodec.DecodeText("轫偣䴟坜坢囵\uF91B");
       this.btnCancel.Location = new Point(250, 138);
       this.btnCancel.Name = TextCodec.DecodeText("");
       this.btnCancel.Size = new Size(75, 23);

@@ -59,7 +59,7 @@ namespace App.Deposits
             statusCheckBox.Name = "statusCheckBox";
             statusCheckBox.Size = new System.Drawing.Size(108, 16);
             statusCheckBox.TabIndex = 16;
-            statusCheckBox.Text = "昹砼忷䴏掵偄勀";
+            statusCheckBox.Text = TextCodec.DecodeText("昹砼忷䴏掵偄勀");
             statusCheckBox.UseVisualStyleBackColor = true;
             statusCheckBox.CheckedChanged += new System.EventHandler(statusCheckBox_CheckedChanged);
             // 
@@ -93,14 +93,14 @@ namespace App.Deposits
             // idColumn
             // 
             idColumn.DataPropertyName = "KŅ";
-            idColumn.HeaderText = "啂嗂純僶";
+            idColumn.HeaderText = TextCodec.DecodeText("啂嗂純僶");
             idColumn.Name = "idColumn";
             idColumn.ReadOnly = true;
             // 
             // nameColumn
             // 
             nameColumn.DataPropertyName = "JŢɯͤ";
-            nameColumn.HeaderText = "啂嗂嘏竱";
+            nameColumn.HeaderText = TextCodec.DecodeText("啂嗂嘏竱");
             nameColumn.Name = "nameColumn";
             nameColumn.ReadOnly = true;
             nameColumn.Width = 200;
@@ -112,13 +112,13 @@ namespace App.Deposits
             dataGridViewCellStyle1.Format = TextCodec.DecodeText("Aĳ");
             dataGridViewCellStyle1.NullValue = null;
             unitPriceColumn.DefaultCellStyle = dataGridViewCellStyle1;
-            unitPriceColumn.HeaderText = "颀吭兗䷶";
+            unitPriceColumn.HeaderText = TextCodec.DecodeText("颀吭兗䷶");
             unitPriceColumn.Name = "unitPriceColumn";
             unitPriceColumn.ReadOnly = true;
             // 
             // isBonusColumn
             // 
-            isBonusColumn.HeaderText = "昫唥恑憙";
+            isBonusColumn.HeaderText = TextCodec.DecodeText("昫唥恑憙");
             isBonusColumn.Name = "isBonusColumn";
             isBonusColumn.ReadOnly = true;
             isBonusColumn.Width = 80;
@@ -128,38 +128,38 @@ namespace App.Deposits
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle2 = new System.Windows.Forms.DataGridViewCellStyle();
             dataGridViewCellStyle2.Format = TextCodec.DecodeText("Aĳ");
             numPriceColumn.DefaultCellStyle = dataGridViewCellStyle2;
-            numPriceColumn.HeaderText = "欢摲䳶";
+            numPriceColumn.HeaderText = TextCodec.DecodeText("欢摲䳶");
             numPriceColumn.Name = "numPriceColumn";
             numPriceColumn.ReadOnly = true;
             // 
             // amountColumn
             // 
-            amountColumn.HeaderText = "店婛杲鋎";
+            amountColumn.HeaderText = TextCodec.DecodeText("店婛杲鋎");
             amountColumn.Name = "amountColumn";
             amountColumn.ReadOnly = true;
             // 
             // convertColumn
             // 
-            convertColumn.HeaderText = "秫包卓恣";
+            convertColumn.HeaderText = TextCodec.DecodeText("秫包卓恣");
             convertColumn.Name = "convertColumn";
             convertColumn.ReadOnly = true;
             // 
             // typeColumn
             // 
             typeColumn.DataPropertyName = "匧䱷傉";
-            typeColumn.HeaderText = "扄嵝繹優";
+            typeColumn.HeaderText = TextCodec.DecodeText("扄嵝繹優");
             typeColumn.Name = "typeColumn";
             typeColumn.ReadOnly = true;
             // 
             // statusColumn
             // 
-            statusColumn.HeaderText = "犴愀";
+            statusColumn.HeaderText = TextCodec.DecodeText("犴愀");
             statusColumn.Name = "statusColumn";
             statusColumn.ReadOnly = true;
             // 
             // readmeColumn
             // 
-            readmeColumn.HeaderText = "诶朏";
+            readmeColumn.HeaderText = TextCodec.DecodeText("诶朏");
             readmeColumn.Name = "readmeColumn";
             readmeColumn.ReadOnly = true;
             readmeColumn.Width = 300;
@@ -170,7 +170,7 @@ namespace App.Deposits
             editButton.Name = "editButton";
             editButton.Size = new System.Drawing.Size(75, 23);
             editButton.TabIndex = 14;
-            editButton.Text = "俪携坄埀";
+            editButton.Text = TextCodec.DecodeText("俪携坄埀");
             editButton.UseVisualStyleBackColor = true;
             editButton.Click += new System.EventHandler(editButton_Click);
             // 
@@ -180,7 +180,7 @@ namespace App.Deposits
             addButton.Name = "addButton";
             addButton.Size = new System.Drawing.Size(75, 23);
             addButton.TabIndex = 13;
-            addButton.Text = "斴妝坄埀";
+            addButton.Text = TextCodec.DecodeText("斴妝坄埀");
             addButton.UseVisualStyleBackColor = true;
             addButton.Click += new System.EventHandler(addButton_Click);
             // 
@@ -207,11 +207,11 @@ namespace App.Deposits
             typeComboBox.DropDownStyle = ComboBoxStyle.DropDownList;
             typeComboBox.FormattingEnabled = true;
             typeComboBox.Items.AddRange(new object[] {
-            "扄昊繹優",
-            "洔卨嘸",
-            "烩勐",
-            "柑勐",
-            "夒剕悦眇"});
+            TextCodec.DecodeText("扄昊繹優"),
+            TextCodec.DecodeText("洔卨嘸"),
+            TextCodec.DecodeText("烩勐"),
+            TextCodec.DecodeText("柑勐"),
+            TextCodec.DecodeText("夒剕悦眇")});
             typeComboBox.Location = new System.Drawing.Point(95, 12);
             typeComboBox.Name = "typeComboBox";
             typeComboBox.Size = new System.Drawing.Size(80, 20);
@@ -225,7 +225,7 @@ namespace App.Deposits
             typeLabel.Name = "typeLabel";
             typeLabel.Size = new System.Drawing.Size(77, 12);
             typeLabel.TabIndex = 9;
-            typeLabel.Text = "挏絾喏賄櫦福";
+            typeLabel.Text = TextCodec.DecodeText("挏絾喏賄櫦\uFA1B");
             // 
             // toggleStatusButton
             // 
@@ -233,7 +233,7 @@ namespace App.Deposits
             toggleStatusButton.Name = "toggleStatusButton";
             toggleStatusButton.Size = new System.Drawing.Size(75, 23);
             toggleStatusButton.TabIndex = 17;
-            toggleStatusButton.Text = "啂嗂䰉撷";
+            toggleStatusButton.Text = TextCodec.DecodeText("啂嗂䰉撷");
             toggleStatusButton.UseVisualStyleBackColor = true;
             toggleStatusButton.Click += new System.EventHandler(toggleStatusButton_Click);
             // 
@@ -252,8 +252,8 @@ namespace App.Deposits
             this.Controls.Add(typeComboBox);
             this.Controls.Add(typeLabel);
             this.Name = "ItemListForm";
-            this.TabText = "啀嗄䷥捬羣焇";
-            this.Text = "啀嗄䷥捬羣焇";
+            this.TabText = TextCodec.DecodeText("啀嗄䷥捬羣焇");
+            this.Text = TextCodec.DecodeText("啀嗄䷥捬羣焇");
             this.Load += new System.EventHandler(ItemListForm_Load);
             ((System.ComponentModel.ISupportInitialize)(itemsGrid)).EndInit();
             this.ResumeLayout(false);
@@ -322,11 +322,11 @@ namespace App.Deposits
         {
             if(statusCheckBox.Checked)
             {
-                toggleStatusButton.Text = "啂嗂䰈撷";
+                toggleStatusButton.Text = TextCodec.DecodeText("啂嗂䰈撷");
             }
             else
             {
-                toggleStatusButton.Text = "啂嗂䰉撷";
+                toggleStatusButton.Text = TextCodec.DecodeText("啂嗂䰉撷");
             }
             LoadItems();
         }

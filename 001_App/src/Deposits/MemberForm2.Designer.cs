@@ -313,7 +313,7 @@ namespace App.Deposits
             this.lab_MemberTotal.Name = "lab_MemberTotal";
             this.lab_MemberTotal.Size = new System.Drawing.Size(77, 12);
             this.lab_MemberTotal.TabIndex = 7;
-            this.lab_MemberTotal.Text = TextCodec.DecodeText("伜啝杴緜辣福");
+            this.lab_MemberTotal.Text = TextCodec.DecodeText("伜啝杴緜辣\uFA1B");
             // 
             // lab_MemberCardTotal
             // 
@@ -333,7 +333,7 @@ namespace App.Deposits
             this.lab_TotalBalance.Name = "lab_TotalBalance";
             this.lab_TotalBalance.Size = new System.Drawing.Size(89, 12);
             this.lab_TotalBalance.TabIndex = 9;
-            this.lab_TotalBalance.Text = TextCodec.DecodeText("吏誧䴟坜䭚鶟亂");
+            this.lab_TotalBalance.Text = TextCodec.DecodeText("吏誧䴟坜䭚鶟\uF91B");
             // 
             // btn_ExportText
             // 

@@ -68,7 +68,7 @@ namespace App.Deposits
             string total = Member.GetMemberTotal(0, 0).ToString();
             total += TextCodec.DecodeText("}") + Member.GetMemberTotal(1, 0).ToString();
             total += TextCodec.DecodeText("}") + Member.GetMemberTotal(2, 0).ToString();
-            this.lab_MemberTotal.Text = TextCodec.DecodeText("伜啝杴緜辣福") + total;
+            this.lab_MemberTotal.Text = TextCodec.DecodeText("伜啝杴緜辣\uFA1B") + total;
             this.lab_MemberTotal.Top = base.ClientSize.Height - 18;
             List<Card> getCards = new Card().SelectList(0);
             this.lab_MemberCardTotal.Text = "";

@@ -169,7 +169,7 @@ namespace App.Deposits {
             this.label4.Name = "label4";
             this.label4.Size = new Size(0x4d, 12);
             this.label4.TabIndex = 20;
-            this.label4.Text = TextCodec.DecodeText("挏擠攛賄櫦福");
+            this.label4.Text = TextCodec.DecodeText("挏擠攛賄櫦\uFA1B");
             this.dataGridViewBalances.AllowUserToAddRows = false;
             this.dataGridViewBalances.AllowUserToDeleteRows = false;
             this.dataGridViewBalances.AllowUserToResizeRows = false;
@@ -296,7 +296,7 @@ namespace App.Deposits {
             this.label9.Name = "label9";
             this.label9.Size = new Size(0x4d, 12);
             this.label9.TabIndex = 2;
-            this.label9.Text = TextCodec.DecodeText("伜啝入綤嘩福");
+            this.label9.Text = TextCodec.DecodeText("伜啝入綤嘩\uFA1B");
             this.label10.AutoSize = true;
             this.label10.Location = new Point(0xcc, 0x11);
             this.label10.Name = "label10";

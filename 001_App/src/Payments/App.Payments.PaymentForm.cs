@@ -177,7 +177,7 @@ namespace App.Payments
             {
                 pay.Remark = string.Concat(MoneyModeString.MoneyModeStringDefault, numPayInCash.Value.ToString(TextCodec.DecodeText("dĳ")), TextCodec.DecodeText("？匴兣ﰛ"), numYashou.Value.ToString(TextCodec.DecodeText("dĳ")), TextCodec.DecodeText("："));
                 Deposit depo = new Deposit();
-                depo.Remark = string.Concat(MoneyModeString.MoneyModeStringDefault, numPayInCash.Value.ToString(TextCodec.DecodeText("dĳ")), TextCodec.DecodeText("？匴兣ﰛ"), numYashou.Value.ToString(TextCodec.DecodeText("dĳ")), TextCodec.DecodeText("＝沍輽偖埵福"),payInfo.PayID);
+                depo.Remark = string.Concat(MoneyModeString.MoneyModeStringDefault, numPayInCash.Value.ToString(TextCodec.DecodeText("dĳ")), TextCodec.DecodeText("？匴兣ﰛ"), numYashou.Value.ToString(TextCodec.DecodeText("dĳ")), TextCodec.DecodeText("＝沍輽偖埵\uFA1B"),payInfo.PayID);
                 depo.Mode = 0;
                 depo.MemberID = payInfo.MemberId;
                 depo.Money = numPayInCash.Value;

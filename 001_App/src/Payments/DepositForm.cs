@@ -208,7 +208,7 @@ namespace App.Payments
             this.cardLabel.Name = TextCodec.DecodeText("");
             this.cardLabel.Size = new Size(0x4d, 12);
             this.cardLabel.TabIndex = 2;
-            this.cardLabel.Text = TextCodec.DecodeText("伜啝入綤嘩福");
+            this.cardLabel.Text = TextCodec.DecodeText("伜啝入綤嘩\uFA1B");
             this.nameLabel.AutoSize = true;
             this.nameLabel.Location = new Point(0xcc, 0x11);
             this.nameLabel.Name = TextCodec.DecodeText("");
