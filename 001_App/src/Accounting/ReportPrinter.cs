@@ -22,8 +22,11 @@ namespace App.Accounting
             title = reportTitle;
             grid = dataGridView;
             // Mono's column style does not inherit the grid's font and fore colour, so the columns would measure with no font and headers draw in no colour.
-            foreach (DataGridViewColumn c in grid.Columns) c.DefaultCellStyle.Font = c.DefaultCellStyle.Font ?? grid.Font;
-            foreach (DataGridViewColumn c in grid.Columns) c.DefaultCellStyle.ForeColor = c.DefaultCellStyle.ForeColor.IsEmpty ? grid.ForeColor : c.DefaultCellStyle.ForeColor;
+            foreach (DataGridViewColumn c in grid.Columns)
+            {
+                c.DefaultCellStyle.Font = c.DefaultCellStyle.Font ?? grid.Font;
+                c.DefaultCellStyle.ForeColor = c.DefaultCellStyle.ForeColor.IsEmpty ? grid.ForeColor : c.DefaultCellStyle.ForeColor;
+            }
             PrintPreviewDialog preview = new PrintPreviewDialog();
             preview.PrintPreviewControl.Zoom = 1.0;
             PrintDocument document = new PrintDocument();
