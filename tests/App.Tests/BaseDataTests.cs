@@ -32,10 +32,11 @@ namespace App.Tests
         }));
 
         // The windows seen while adding an item from the list: the edit dialog, then any message.
-        static List<string> AddItem(ItemListForm list, int type, string name, decimal price) =>
+        static List<string> AddItem(ItemListForm list, int type, string name, decimal price, bool noDiscount = false) =>
             Ui.Run(() => Ui.Click(list, "addButton"), f =>
             {
                 Ui.Get<ComboBox>(f, "comboBox_Type").SelectedIndex = type;
+                Ui.Get<CheckBox>(f, "checkBox_IsBonus").Checked = noDiscount;
                 Ui.Get<TextBox>(f, "textBox_Name").Text = name;
                 Ui.Get<NumericUpDown>(f, "num_UnitPrice").Value = price;
                 Save(f, "button_Save");
@@ -55,8 +56,9 @@ namespace App.Tests
         {
             ItemListForm list = Ui.Show(new ItemListForm());
             Assert.Single(AddItem(list, 0, "洗发", 30m));
-            Assert.Single(AddItem(list, 1, "烫发", 120.5m));
+            Assert.Single(AddItem(list, 1, "烫发", 120.5m, true));
             Assert.Equal(new[] { "洗发", "烫发" }, Col(list, "itemsGrid", 1));
+            Assert.Equal(new[] { "是", "否" }, Col(list, "itemsGrid", 3));
 
             Ui.Get<ComboBox>(list, "typeComboBox").SelectedIndex = 2;
             Assert.Equal(new[] { "烫发" }, Col(list, "itemsGrid", 1));

@@ -115,7 +115,7 @@ namespace QuaroRo.Business.BaseData
         }
         public string IsBonusText
         {
-            get { return IsBonus == 1 ? "是" : "否"; }
+            get { return IsBonus == 1 ? "否" : "是"; }
         }
         public int IsTiCheng
         {
