@@ -257,16 +257,18 @@ namespace App.Tests
             Seed("1001", "张三", 100);
             MemberForm2 f = Screen();
             int pages = -1;
+            bool noColour = true;
             Ui.Run(() => Ui.Call(f, "导出VToolStripMenuItem_Click"), d => Poll(d, () =>
             {
                 // Mono keeps the pages the preview made in page_infos (none when PrintPage failed)
                 PreviewPageInfo[] made = Ui.Get<PreviewPageInfo[]>(((PrintPreviewDialog)d).PrintPreviewControl, "page_infos");
                 if (made != null) pages = made.Length;
+                // The headers are drawn in each column's inherited fore colour: an empty one draws no text.
+                noColour = Grid(f).Columns.Cast<DataGridViewColumn>().Any(c => c.InheritedStyle.ForeColor.IsEmpty);
                 return made != null;
             }));
             Assert.Equal(1, pages);
-            // The headers are drawn in each column's inherited fore colour: an empty one draws no text.
-            Assert.DoesNotContain(Grid(f).Columns.Cast<DataGridViewColumn>(), c => c.InheritedStyle.ForeColor.IsEmpty);
+            Assert.False(noColour);
             f.Close();
         }
     }

@@ -21,9 +21,13 @@ namespace App.Accounting
             }
             title = reportTitle;
             grid = dataGridView;
-            // Mono's column style does not inherit the grid's font and fore colour, so the columns would measure with no font and headers draw in no colour.
+            // Mono's column style does not inherit the grid's font and fore colour, so the columns would measure with no font and headers draw in no colour:
+            // the print takes copies that hold them, and each column gets its own style back after the preview (Mono repaints the grid only when asked).
+            DataGridViewCellStyle[] columnStyles = new DataGridViewCellStyle[grid.Columns.Count];
             foreach (DataGridViewColumn c in grid.Columns)
             {
+                columnStyles[c.Index] = c.DefaultCellStyle;
+                c.DefaultCellStyle = new DataGridViewCellStyle(c.DefaultCellStyle);
                 c.DefaultCellStyle.Font = c.DefaultCellStyle.Font ?? grid.Font;
                 c.DefaultCellStyle.ForeColor = c.DefaultCellStyle.ForeColor.IsEmpty ? grid.ForeColor : c.DefaultCellStyle.ForeColor;
             }
@@ -39,6 +43,11 @@ namespace App.Accounting
             rowsPerPage = 0;
             document.PrintPage += new PrintPageEventHandler(ReportPrinter.PrintDocument_PrintPage);
             preview.ShowDialog();
+            foreach (DataGridViewColumn c in grid.Columns)
+            {
+                c.DefaultCellStyle = columnStyles[c.Index];
+            }
+            grid.Invalidate();
         }
 
         private static void PrintDocument_PrintPage(object sender, PrintPageEventArgs e)
