@@ -41,7 +41,7 @@ namespace App
 			}
 			catch
 			{
-				result = text;
+				result = null;
 			}
 			return result;
 		}
@@ -63,7 +63,7 @@ namespace App
 			}
 			catch
 			{
-				result = text;
+				result = null;
 			}
 			return result;
 		}

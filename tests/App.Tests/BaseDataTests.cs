@@ -24,19 +24,27 @@ namespace App.Tests
         }
 
         // Clicks a dialog's save button once the handler has returned (so that a message it shows is
-        // handed on in turn); a dialog that stays open (refused) is then cancelled.
+        // handed on in turn); a dialog that stays open (refused, or failed) is then cancelled.
         static void Save(Form f, string button) => f.BeginInvoke((Action)(() =>
         {
-            Ui.Click(f, button);
-            if (f.DialogResult == DialogResult.None) f.DialogResult = DialogResult.Cancel;
+            try
+            {
+                Ui.Click(f, button);
+            }
+            finally
+            {
+                if (f.DialogResult == DialogResult.None) f.DialogResult = DialogResult.Cancel;
+            }
         }));
 
         // The windows seen while adding an item from the list: the edit dialog, then any message.
-        static List<string> AddItem(ItemListForm list, int type, string name, decimal price, bool noDiscount = false) =>
+        static List<string> AddItem(ItemListForm list, int type, string name, decimal price, bool noDiscount = false, decimal amount = 0, decimal convert = 0) =>
             Ui.Run(() => Ui.Click(list, "addButton"), f =>
             {
                 Ui.Get<ComboBox>(f, "comboBox_Type").SelectedIndex = type;
                 Ui.Get<CheckBox>(f, "checkBox_IsBonus").Checked = noDiscount;
+                Ui.Get<NumericUpDown>(f, "num_Amount").Value = amount;
+                Ui.Get<NumericUpDown>(f, "num_Convert").Value = convert;
                 Ui.Get<TextBox>(f, "textBox_Name").Text = name;
                 Ui.Get<NumericUpDown>(f, "num_UnitPrice").Value = price;
                 Save(f, "button_Save");
@@ -56,9 +64,12 @@ namespace App.Tests
         {
             ItemListForm list = Ui.Show(new ItemListForm());
             Assert.Single(AddItem(list, 0, "洗发", 30m));
-            Assert.Single(AddItem(list, 1, "烫发", 120.5m, true));
+            Assert.Single(AddItem(list, 1, "烫发", 120.5m, true, 2.6m, 1.4m));
             Assert.Equal(new[] { "洗发", "烫发" }, Col(list, "itemsGrid", 1));
             Assert.Equal(new[] { "是", "否" }, Col(list, "itemsGrid", 3));
+            // Whole-number boxes that were given a fraction keep the number they show.
+            SPItems typed = new SPItems(new SPItems().ExistsPostName("烫发"));
+            Assert.Equal((3, 1), (typed.Amount, typed.Convert));
 
             Ui.Get<ComboBox>(list, "typeComboBox").SelectedIndex = 2;
             Assert.Equal(new[] { "烫发" }, Col(list, "itemsGrid", 1));
@@ -154,6 +165,7 @@ namespace App.Tests
                 new[] { 1, 2, 3, 5 }.Select(c => Col(panel, "staffGrid", c)[0]));
 
             Assert.Equal(2, Ui.Run(() => Ui.Click(panel, "addButton"), FillEmployee("7", "李四")).Count);
+            Assert.Equal("提示", Ui.Run(() => Ui.Click(panel, "addButton"), FillEmployee("A7", "王五")).Last());
             Assert.Single(new Employee().SelectList());
 
             Select(panel, "staffGrid", 0);
@@ -161,7 +173,7 @@ namespace App.Tests
             Assert.Single(Ui.Run(() => Ui.Click(panel, "editButton"), FillEmployee("7", "张三丰", 2)));
             Assert.Equal(new[] { "张三丰", new Post(2).Name }, new[] { 2, 3 }.Select(c => Col(panel, "staffGrid", c)[0]));
             Employee edited = new Employee().SelectList()[0];
-            Assert.Equal((new Post(2).Salary, new Post(2).Bonus), (edited.Salary, edited.Bonus));
+            Assert.Equal((new Post(2).Salary, new Post(2).Bonus, ""), (edited.Salary, edited.Bonus, edited.Output));
             panel.Close();
         }
     }

@@ -120,6 +120,8 @@ namespace App.Tests
                 try
                 {
                     cardOffered = Get<RadioButton>(f, "radioButtonAware").Enabled || Get<RadioButton>(f, "radioButtonMixed").Enabled;
+                    Get<TextBox>(f, "textBoxMoneyOfConsumePay").Text = ".";
+                    Ui.Click(f, "buttonSavePaidMemberCard");
                     Get<TextBox>(f, "textBoxMoneyOfConsumePay").Text = "100";
                     Ui.Click(f, "buttonSavePaidMemberCard");
                     stillOpenAfterShortCash = f.Visible && new Pays(bill.PayID).Status == 0;
@@ -131,7 +133,7 @@ namespace App.Tests
                     if (f.Visible) f.DialogResult = DialogResult.Cancel;
                 }
             })));
-            Assert.Equal(2, seen.Count);
+            Assert.Equal(3, seen.Count);
             Assert.False(cardOffered);
             Assert.True(stillOpenAfterShortCash);
             Pays paid = new Pays(bill.PayID);

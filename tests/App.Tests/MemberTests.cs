@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing.Printing;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Text;
@@ -161,6 +162,23 @@ namespace App.Tests
             Assert.Equal(2700M, Grid(f).Rows[0].Cells[5].Value);
             List<Deposit> ds = new Deposit().SelectList("1001", 0, 0);
             Assert.Equal(new[] { (0, 2500M, 0M), (3, 200M, ds[0].ID) }, ds.Select(x => (x.Mode, x.Money, x.ParentID)));
+
+            // Where the decimal separator is a comma, the bonus still counts full thousands only.
+            CultureInfo culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                Ui.Run(() => Ui.Call(f, "删除DToolStripMenuItem_Click"), d =>
+                {
+                    Ui.Get<NumericUpDown>(d, "amountNumericUpDown").Value = 1500;
+                    Ui.Click(d, "okButton");
+                });
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
+            }
+            Assert.Equal(4300M, Balance("1001"));
             f.Close();
         }
 
@@ -203,8 +221,9 @@ namespace App.Tests
             MemberForm2 f = Screen("1001");
             Form d = null;
             List<string> seen = Ui.Run(() => Ui.Call(f, "激活AToolStripMenuItem_Click"),
-                x => { d = x; Ui.Get<TextBox>(d, "exchangeIdTextBox").Text = "1002"; Later(d, "okButton"); },
-                m => { m.DialogResult = DialogResult.OK; Ui.Get<TextBox>(d, "exchangeIdTextBox").Text = "2001"; Later(d, "okButton"); });
+                x => { d = x; Ui.Get<TextBox>(d, "shopCardTextBox").Text = "1002"; Later(d, "okButton"); },
+                m => { m.DialogResult = DialogResult.OK; Ui.Get<TextBox>(d, "shopCardTextBox").Text = "2001"; Later(d, "okButton"); },
+                m => { m.DialogResult = DialogResult.OK; d.DialogResult = DialogResult.Cancel; });
             Assert.Equal(2, seen.Count);
             Assert.Equal(new[] { "1002", "2001" }, Ids(f));
             Assert.Equal(("张三", 300M), (new Member("2001").Name, Balance("2001")));
@@ -252,22 +271,29 @@ namespace App.Tests
         }
 
         [Fact]
-        public void PrintPreviewDrawsAPage()
+        public void PrintPreviewDrawsThePagesAndPrintsThemAgain()
         {
-            Seed("1001", "张三", 100);
+            for (int i = 0; i < 60; i++) Seed((1001 + i).ToString(), "张三", 100);
             MemberForm2 f = Screen();
-            int pages = -1;
+            int pages = -1, printed = -1;
             bool noColour = true;
             Ui.Run(() => Ui.Call(f, "导出VToolStripMenuItem_Click"), d => Poll(d, () =>
             {
                 // Mono keeps the pages the preview made in page_infos (none when PrintPage failed)
                 PreviewPageInfo[] made = Ui.Get<PreviewPageInfo[]>(((PrintPreviewDialog)d).PrintPreviewControl, "page_infos");
-                if (made != null) pages = made.Length;
+                if (made == null) return false;
+                pages = made.Length;
                 // The headers are drawn in each column's inherited fore colour: an empty one draws no text.
                 noColour = Grid(f).Columns.Cast<DataGridViewColumn>().Any(c => c.InheritedStyle.ForeColor.IsEmpty);
-                return made != null;
+                // The preview's print button prints the document again, from its first row.
+                PrintDocument document = ((PrintPreviewDialog)d).Document;
+                PreviewPrintController again = new PreviewPrintController();
+                document.PrintController = again;
+                document.Print();
+                printed = again.GetPreviewPageInfo().Length;
+                return true;
             }));
-            Assert.Equal(1, pages);
+            Assert.Equal((2, 2), (pages, printed));
             Assert.False(noColour);
             f.Close();
         }

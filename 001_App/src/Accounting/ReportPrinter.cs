@@ -41,8 +41,12 @@ namespace App.Accounting
             rowIndex = 0;
             pageNumber = 1;
             rowsPerPage = 0;
+            // The preview's print button prints the document again: each print starts from the first row and page.
+            document.BeginPrint += (sender, e) => { rowIndex = 0; pageNumber = 1; rowsPerPage = 0; };
             document.PrintPage += new PrintPageEventHandler(ReportPrinter.PrintDocument_PrintPage);
             preview.ShowDialog();
+            preview.Dispose();
+            document.Dispose();
             foreach (DataGridViewColumn c in grid.Columns)
             {
                 c.DefaultCellStyle = columnStyles[c.Index];
@@ -58,6 +62,7 @@ namespace App.Accounting
             int y = Convert.ToInt32((float) (e.MarginBounds.Top - titleSize.Height));
             int width = e.MarginBounds.Width;
             e.Graphics.DrawString(ReportPrinter.title, titleFont, Brushes.Black, (float) (x + ((width - titleSize.Width) / 2.0f)), (float) y);
+            titleFont.Dispose();
             y += (int) titleSize.Height;
             int headerHeight = 0;
             int padding = 6;
@@ -101,9 +106,10 @@ namespace App.Accounting
                 {
                     offsetY = 0f;
                 }
-                e.Graphics.FillRectangle(new SolidBrush(Color.LightGray), new Rectangle(x, y, cellSize, headerHeight));
+                e.Graphics.FillRectangle(Brushes.LightGray, new Rectangle(x, y, cellSize, headerHeight));
                 e.Graphics.DrawRectangle(Pens.Black, new Rectangle(x, y, cellSize, headerHeight));
-                e.Graphics.DrawString(column.HeaderText, column.InheritedStyle.Font, new SolidBrush(column.InheritedStyle.ForeColor), new RectangleF((x + offsetX), (y + offsetY), (float) cellSize, (float) headerHeight));
+                using (SolidBrush brush = new SolidBrush(column.InheritedStyle.ForeColor))
+                    e.Graphics.DrawString(column.HeaderText, column.InheritedStyle.Font, brush, new RectangleF((x + offsetX), (y + offsetY), (float) cellSize, (float) headerHeight));
                 x += cellSize;
             }
             x = e.MarginBounds.Left;
@@ -170,14 +176,16 @@ namespace App.Accounting
                         offsetY = 0f;
                     }
                     e.Graphics.DrawRectangle(Pens.Black, new Rectangle(x, y, cellSize, rowHeight));
+                    SolidBrush brush = new SolidBrush(cell.InheritedStyle.ForeColor);
                     if (cell.Value != null)
                     {
-                        e.Graphics.DrawString(cell.Value.ToString(), column.InheritedStyle.Font, new SolidBrush(cell.InheritedStyle.ForeColor), new RectangleF((x + offsetX), (y + offsetY), (float) cellSize, (float) rowHeight));
+                        e.Graphics.DrawString(cell.Value.ToString(), column.InheritedStyle.Font, brush, new RectangleF((x + offsetX), (y + offsetY), (float) cellSize, (float) rowHeight));
                     }
                     else
                     {
-                        e.Graphics.DrawString(TextCodec.DecodeText(""), column.InheritedStyle.Font, new SolidBrush(cell.InheritedStyle.ForeColor), new RectangleF((x + offsetX), (y + offsetY), (float) cellSize, (float) rowHeight));
+                        e.Graphics.DrawString(TextCodec.DecodeText(""), column.InheritedStyle.Font, brush, new RectangleF((x + offsetX), (y + offsetY), (float) cellSize, (float) rowHeight));
                     }
+                    brush.Dispose();
                     x += cellSize;
                 }
                 x = e.MarginBounds.Left;

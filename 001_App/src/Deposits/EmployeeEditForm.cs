@@ -95,7 +95,8 @@ namespace App.Deposits
         void okBt_Click(object send, EventArgs e)
         {
             //验证文本框不能为空
-            if (codeTxt.Text == "")
+            int code;
+            if (!int.TryParse(codeTxt.Text, out code))
             {
                 MessageBox.Show("请填写员工编号", "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 codeTxt.Focus();
@@ -120,7 +121,7 @@ namespace App.Deposits
                 return;
             }
             Employee employee = new Employee();
-            employee.Code = int.Parse(codeTxt.Text);
+            employee.Code = code;
             employee.Name = nameTxt.Text.Trim();
             employee.Sex = sexComb.SelectedIndex;
             employee.Phone = phoneTxt.Text.Trim();
@@ -129,7 +130,8 @@ namespace App.Deposits
             employee.Bonus = Double.Parse(bonusUD.Value.ToString());
             employee.Input = dateTimePicker1.Value.ToShortDateString();
 
-            if (mode == "修改" && statusChangeFlag)
+            // A leave date is kept only for an employee set to 作废 (the fourth status).
+            if (mode == "修改" && statusComb.SelectedIndex == 3)
             {
                 employee.Output = outputPicker.Value.ToShortDateString();
             }

@@ -102,7 +102,7 @@ namespace App.Deposits
             item.Type = this.comboBox_Type.SelectedIndex;
             item.Name = this.textBox_Name.Text.Trim();
             item.FatPrice = this.num_FatPrice.Value;
-            item.Amount = int.Parse(this.num_Amount.Value.ToString());
+            item.Amount = int.Parse(this.num_Amount.Value.ToString("F0"));
             item.Status = this.comboBox_Status.SelectedIndex;
 
             item.UnitPrice = this.num_UnitPrice.Value;
@@ -110,7 +110,7 @@ namespace App.Deposits
 
             item.BonusMoney = this.num_BonusMoney.Value;
             item.CallBonusMoney = this.num_CallBonusMoney.Value;
-            item.Convert = int.Parse(this.num_Convert.Value.ToString());
+            item.Convert = int.Parse(this.num_Convert.Value.ToString("F0"));
 
             item.Readme = this.textBox_Readme.Text.Trim();
             item.IsBonus = 0;

@@ -303,10 +303,12 @@ namespace App.Deposits
 
         private void addButton_Click(object sender, EventArgs e)
         {
-            ItemEditForm form = new ItemEditForm();
-            if (form.ShowDialog() != DialogResult.OK)
+            using (ItemEditForm form = new ItemEditForm())
             {
-                return;
+                if (form.ShowDialog() != DialogResult.OK)
+                {
+                    return;
+                }
             }
             LoadItems();
         }
@@ -342,10 +344,12 @@ namespace App.Deposits
                 return;
             }
             int id = int.Parse(itemsGrid.CurrentRow.Cells[0].Value.ToString());
-            ItemEditForm form = new ItemEditForm(id);
-            if (form.ShowDialog() != DialogResult.OK)
+            using (ItemEditForm form = new ItemEditForm(id))
             {
-                return;
+                if (form.ShowDialog() != DialogResult.OK)
+                {
+                    return;
+                }
             }
             LoadItems();
         }

@@ -260,25 +260,25 @@ namespace App.Deposits
         /// </summary>
         private void OkButton_Click(object sender, EventArgs e)
         {
-            string newMemID = exchangeIdTextBox.Text.Trim();
+            string newMemID = shopCardTextBox.Text.Trim();
             if (newMemID == "")
             {
                 MessageBox.Show("${res:QuaroRo.Business.Messages.ExchangeCardIDIsNull}", "${res:QuaroRo.Global.Warning}", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                exchangeIdTextBox.Focus();
+                shopCardTextBox.Focus();
             }
             else
             {
                 if (newMemID == _MemID)
                 {
                     DialogResult r = MessageBox.Show("${res:QuaroRo.Business.Messages.ExchangeCardIsMe}", "${res:QuaroRo.Global.Warning}", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                    exchangeIdTextBox.Focus();
+                    shopCardTextBox.Focus();
                 }
                 else
                 {
                     if (_Member.ExistsMemberCard(newMemID) != "")
                     {
                         MessageBox.Show("${res:QuaroRo.Business.Messages.ExchangeCardExists}", "${res:QuaroRo.Global.Warning}", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                        exchangeIdTextBox.Focus();
+                        shopCardTextBox.Focus();
                     }
                     else
                     {

@@ -105,7 +105,7 @@ namespace App.Deposits {
         private void dataGridViewBalances_CellMouseDoubleClick(object sender, DataGridViewCellMouseEventArgs e) {
             if ((e.RowIndex > -1) && (this.dataGridViewBalances.CurrentRow != null)) {
                 string str = this.dataGridViewBalances.CurrentRow.Cells[0].Value.ToString();
-                new PayEditForm(str).ShowDialog();
+                using (PayEditForm form = new PayEditForm(str)) form.ShowDialog();
             }
         }
 

@@ -151,7 +151,9 @@ namespace App.Payments
         {
             Pays pay = new Pays();
             pay.PayID = payInfo.PayID;
-            pay.Cash = decimal.Parse(textBoxMoneyOfConsumePay.Text.Trim());
+            decimal cash;
+            decimal.TryParse(textBoxMoneyOfConsumePay.Text.Trim(), out cash);
+            pay.Cash = cash;
             pay.Zero = Zero;
             pay.Remark = MoneyModeString.MoneyModeStringDefault;
             if (radioButtonCash.Checked)//现金
@@ -224,7 +226,7 @@ namespace App.Payments
             }
             else
             {
-                payMoney = decimal.Parse(textBoxMoneyOfConsumePay.Text.Trim());
+                decimal.TryParse(textBoxMoneyOfConsumePay.Text.Trim(), out payMoney);
             }
             Zero = payMoney - numPayInCash.Value;
             if (radioButtonAware.Checked)

@@ -60,7 +60,7 @@ namespace App.Payments
                     bonusDeposit.ParentID = decimal.Parse(depositId);
                     decimal threshold = decimal.Parse(new SystemConfig(0, TextCodec.DecodeText("")).VarValue);
                     decimal bonus = decimal.Parse(new SystemConfig(1, TextCodec.DecodeText("")).VarValue);
-                    string times = (deposit.Money / threshold).ToString();
+                    string times = (deposit.Money / threshold).ToString(System.Globalization.CultureInfo.InvariantCulture);
                     if (times.IndexOf('.') > -1)
                     {
                         times = times.Substring(0, times.IndexOf('.'));
