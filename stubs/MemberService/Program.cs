@@ -73,7 +73,7 @@ namespace MemberService
             }
         }
 
-        // ComInterface does not URL-encode, so each value is taken as it stands, up to the next '&'.
+        // A form body: each value up to the next '&', URL-decoded.
         private static Dictionary<string, string> Form(string body)
         {
             Dictionary<string, string> f = new Dictionary<string, string>();
@@ -81,7 +81,7 @@ namespace MemberService
             {
                 int i = pair.IndexOf('=');
                 if (i > 0)
-                    f[pair.Substring(0, i)] = pair.Substring(i + 1);
+                    f[pair.Substring(0, i)] = WebUtility.UrlDecode(pair.Substring(i + 1));
             }
             return f;
         }

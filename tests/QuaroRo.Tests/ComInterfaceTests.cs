@@ -71,10 +71,10 @@ namespace QuaroRo.Tests
             Assert.Equal("分享积分", share.type);
             Assert.Equal("1", ComInterface.getGzAddxiaofei_xf("o1", "12.5", "spend"));
             Assert.Equal("1", ComInterface.getGzAddxiaofei_cs("o1", 2, "visit"));
-            Assert.Equal("1", ComInterface.getGzUpuserinfo("o1", "136", "zz", "Zhang San", "1", "9"));
+            Assert.Equal("1", ComInterface.getGzUpuserinfo("o1", "136", "R&B", "Zhang San", "1", "9"));
 
             GzUserInfo m = ComInterface.getUserInfo("o1");
-            Assert.Equal(new[] { "87.5", "3", "7", "136", "zz", "Zhang San", "b1" }, new[] { m.jine, m.cisu, m.jifen, m.tel, m.nick_name, m.xingmin, m.branchid });
+            Assert.Equal(new[] { "87.5", "3", "7", "136", "R&B", "Zhang San", "b1" }, new[] { m.jine, m.cisu, m.jifen, m.tel, m.nick_name, m.xingmin, m.branchid });
         }
 
         [Fact]

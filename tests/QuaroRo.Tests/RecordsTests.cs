@@ -113,6 +113,9 @@ namespace QuaroRo.Tests
             Assert.True(new Itemskc { ItemID = itemId, type = 1, num = 5 }.Insertkc());
             Assert.True(new Itemskc { ItemID = itemId, type = 2, num = 3 }.Insertkc());
             Assert.Equal(12, new SPItems(itemId).Amount);
+            // Item 10's movement is not item 1's.
+            for (int i = 2; i <= 10; i++) new SPItems { Name = "皂" + i }.InsertSPItems();
+            Assert.True(new Itemskc { ItemID = new SPItems().ExistsPostName("皂10"), type = 2, num = 1 }.Insertkc());
             var moves = new Itemskc().SelectList(itemId, DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, 2);
             Assert.Equal(3, moves.Single().num);
             Assert.True(new Itemskc().deletekc(moves[0].ID));

@@ -58,13 +58,14 @@ namespace wxmanage.Common
                 HttpWebResponse response = (HttpWebResponse)request.GetResponse();
                 // The page is always parsed as UTF-8, whatever charset the response declares.
                 Document dom = NSoupClient.Parse(response.GetResponseStream(), "utf-8");
+                response.Close();
                 Elements msgListJS = dom.Select(@"#json-msgList");
                 // The chat history is JSON embedded in the json-msgList element. If that element
                 // is absent, deserialising or the Find below throws and the catch returns false.
                 singleMessageList = JsonConvert.DeserializeObject<List<WeixinSingleMessage>>(msgListJS.Html());
                 // This is a substring match, so the key only has to appear somewhere in a
-                // message's content. A message with null content throws and ends in false.
-                WeixinSingleMessage vv = singleMessageList.Find(r => r.content.IndexOf(keyID) != -1);
+                // message's content. A message with no text content is passed over.
+                WeixinSingleMessage vv = singleMessageList.Find(r => r.content != null && r.content.IndexOf(keyID) != -1);
                 if (vv != null)
                 {
                     result = true;
@@ -127,6 +128,7 @@ namespace wxmanage.Common
             Encoding encode = System.Text.Encoding.Default;
             StreamReader reader = new StreamReader(response.GetResponseStream(), encode);
             string cc = reader.ReadToEnd();
+            response.Close();
             // Success is judged only by the substring "ok" appearing anywhere in the reply body.
             if (cc.Contains("ok"))
             {
@@ -177,6 +179,7 @@ namespace wxmanage.Common
             Encoding encode = System.Text.Encoding.Default;
             StreamReader reader = new StreamReader(response.GetResponseStream(), encode);
             string cc = reader.ReadToEnd();
+            response.Close();
             if (cc.Contains("ok"))
             {
                 rs = true;
@@ -214,6 +217,7 @@ namespace wxmanage.Common
                 request.ContentType = "application/x-www-form-urlencoded";
                 HttpWebResponse response = (HttpWebResponse)request.GetResponse();
                 Document dom = NSoupClient.Parse(response.GetResponseStream(), "utf-8");
+                response.Close();
                 Elements jsonFriendList = dom.Select(@"#json-friendList");
                 userInfoList = JsonConvert.DeserializeObject<List<WeiXinUserInfo>>(jsonFriendList.Html());
                 model.usercode = usercode;
@@ -297,6 +301,7 @@ namespace wxmanage.Common
                         request.ContentType = "application/x-www-form-urlencoded";
                         HttpWebResponse response = (HttpWebResponse)request.GetResponse();
                         Document dom = NSoupClient.Parse(response.GetResponseStream(), "utf-8");
+                        response.Close();
                         Elements jsonFriendList = dom.Select(@"#friendsList");
                         string page = dom.Body.Data;
                         string page2 ;
@@ -317,9 +322,8 @@ namespace wxmanage.Common
                         {
                             userInfoList.Add(tempUser);
                         }
-                        // The next page is requested only when more than pagesize entries came
-                        // back.
-                        if (tempUserInfoList.Count > pagesize)
+                        // The next page is requested when a full page came back.
+                        if (pagesize > 0 && tempUserInfoList.Count >= pagesize)
                         {
                             pageidx++;
                         }
@@ -389,6 +393,7 @@ namespace wxmanage.Common
                     request.ContentType = "application/x-www-form-urlencoded";
                     HttpWebResponse response = (HttpWebResponse)request.GetResponse();
                     Document dom = NSoupClient.Parse(response.GetResponseStream(), "utf-8");
+                    response.Close();
 
                     string page = dom.Body.Data;
                     string page2;
@@ -463,6 +468,7 @@ namespace wxmanage.Common
                     request.ContentType = "application/x-www-form-urlencoded";
                     HttpWebResponse response = (HttpWebResponse)request.GetResponse();
                     Document dom = NSoupClient.Parse(response.GetResponseStream(), "utf-8");  
+                    response.Close();
 
                     string pageStr = dom.Html();
                     // The array ends at the first "})" after the start text. When either end is
@@ -500,8 +506,8 @@ namespace wxmanage.Common
         /// <returns></returns>
         public static void GetUserInfo()
         {
-            // Copies every follower of group 0 into the local store, page by page. Any exception
-            // ends the sync silently.
+            // Reads every follower of group 0, page by page, then copies them into the local store.
+            // An exception while the pages are read ends the sync silently, before the store is touched.
             try
             {
                 CookieContainer myCookieContainer = null;
@@ -515,8 +521,7 @@ namespace wxmanage.Common
                 bool flag = true;
                 int pageidx = 0;
                 int pagesize = 10;
-                // Runs once, before any page is read and before any Add or UpdateForRefresh.
-                dal.UpdateForDelete();
+                List<WeiXinUserInfo> allUsers = new List<WeiXinUserInfo>();
                 while (flag)
                 {
                     #region  http://mp.weixin.qq.com/cgi-bin/contactmanage?t=user/index&token=xxxx&lang=zh_CN&pagesize=20&pageidx=0&type=0&groupid=0
@@ -529,29 +534,11 @@ namespace wxmanage.Common
                     request.ContentType = "application/x-www-form-urlencoded";
                     HttpWebResponse response = (HttpWebResponse)request.GetResponse();
                     Document dom = NSoupClient.Parse(response.GetResponseStream(), "utf-8");
+                    response.Close();
                     Elements jsonFriendList = dom.Select(@"#json-friendList");
                     List<WeiXinUserInfo> weiXinUserList = new List<WeiXinUserInfo>();
                     weiXinUserList = JsonConvert.DeserializeObject<List<WeiXinUserInfo>>(jsonFriendList.Html());
-                    foreach (WeiXinUserInfo user in weiXinUserList)
-                    {
-                        #region
-                        MPUserInfo model = new MPUserInfo();
-                        model.fakeid = user.id;
-                        model.nickname = user.nick_name;
-                        model.remarkname = user.remark_name;
-                        model.groupid =user.group_id;
-                        // Set to the sync time on every run, for new and existing records alike.
-                        model.subscribedate = DateTime.Now;
-                        if (!dal.Exists(model.fakeid))
-                        {
-                            dal.Add(model);
-                        }
-                        else
-                        {
-                            dal.UpdateForRefresh(model);
-                        }
-                        #endregion
-                    }
+                    allUsers.AddRange(weiXinUserList);
                     // A full page of 10 means another page may follow.
                     if (weiXinUserList.Count >= pagesize)
                     {
@@ -560,6 +547,28 @@ namespace wxmanage.Common
                     else
                     {
                         flag = false;
+                    }
+                    #endregion
+                }
+                // Runs once, after every page is read and before any Add or UpdateForRefresh.
+                dal.UpdateForDelete();
+                foreach (WeiXinUserInfo user in allUsers)
+                {
+                    #region
+                    MPUserInfo model = new MPUserInfo();
+                    model.fakeid = user.id;
+                    model.nickname = user.nick_name;
+                    model.remarkname = user.remark_name;
+                    model.groupid =user.group_id;
+                    // Set to the sync time on every run, for new and existing records alike.
+                    model.subscribedate = DateTime.Now;
+                    if (!dal.Exists(model.fakeid))
+                    {
+                        dal.Add(model);
+                    }
+                    else
+                    {
+                        dal.UpdateForRefresh(model);
                     }
                     #endregion
                 }

@@ -79,7 +79,7 @@ namespace QuaroRo.Business.Entity
             string strsql = "select itemskc.*,items.iname,items.iamount from itemskc inner join items on items.iid=itemskc.itemid where 1=1";
             if (itemid > 0)
             {
-                strsql = strsql + " and itemid like '" + itemid + "%'";
+                strsql = strsql + " and itemid=" + itemid;
             }
             if (year > 0)
             {

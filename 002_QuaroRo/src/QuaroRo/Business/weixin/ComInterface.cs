@@ -157,7 +157,7 @@ namespace QuaroRo.Business.weixin
         {
             // Every profile field is sent on each call, so an empty argument is posted as an empty
             // value, not left out.
-            string mi = "openid=" + openid + "&tel=" + tel + "&nick_name=" + nickname + "&xingmin=" + xm + "&dengji=" + dj + "&zhekou=" + zk;
+            string mi = "openid=" + WebUtility.UrlEncode(openid) + "&tel=" + WebUtility.UrlEncode(tel) + "&nick_name=" + WebUtility.UrlEncode(nickname) + "&xingmin=" + WebUtility.UrlEncode(xm) + "&dengji=" + WebUtility.UrlEncode(dj) + "&zhekou=" + WebUtility.UrlEncode(zk);
             string ji = DbConfig.url + "api/upuserinfo.ashx";
             string rm = postInterface(mi, ji);
             return rm;
@@ -237,7 +237,7 @@ namespace QuaroRo.Business.weixin
             List<Xdzinfo> lj = new List<Xdzinfo>();
             // The branch names are looked up locally and sent along with the ids, so the service
             // receives both.
-            string mi = "uid=" + sjid + "&branchid=" + zjid + "&branchidname=" + SystemConfig.getmdname(zjid) + "&mbranchid=" + mdid + "&mbranchidname=" + SystemConfig.getmdname(mdid) + "&type=" + type;
+            string mi = "uid=" + sjid + "&branchid=" + zjid + "&branchidname=" + WebUtility.UrlEncode(SystemConfig.getmdname(zjid)) + "&mbranchid=" + mdid + "&mbranchidname=" + WebUtility.UrlEncode(SystemConfig.getmdname(mdid)) + "&type=" + type;
             string ji = DbConfig.url + "api/getDzInfo.ashx";
             try
             {
@@ -256,7 +256,7 @@ namespace QuaroRo.Business.weixin
         /// </summary>
         public static string addUser(string uid, string openid, string tel,string name, string branchid)
         {
-            string mi = "uid=" + uid + "&openid=" + openid + "&tel=" + tel + "&name=" + name + "&branchid=" + branchid;
+            string mi = "uid=" + WebUtility.UrlEncode(uid) + "&openid=" + WebUtility.UrlEncode(openid) + "&tel=" + WebUtility.UrlEncode(tel) + "&name=" + WebUtility.UrlEncode(name) + "&branchid=" + WebUtility.UrlEncode(branchid);
             string ji = DbConfig.url + "api/adduserinfo.ashx";
             string rm = postInterface(mi, ji);
             return rm;
@@ -278,8 +278,8 @@ namespace QuaroRo.Business.weixin
         /// </summary>
         private static string postInterface(string data, string url)
         {
-            // The form body is sent as given, with no URL encoding. An '&', '=' or '+' inside a
-            // value will split or change the fields the server reads.
+            // The form body is sent as given: the posts that carry names URL-encode their values,
+            // so a name holding '&', '=' or '+' reaches the server as typed.
             byte[] byteArray = Encoding.UTF8.GetBytes(data);
             HttpWebRequest webrequest = (HttpWebRequest)WebRequest.Create(url);
             // The protocol mask adds the raw enum values 768 and 3072 next to Tls because the
