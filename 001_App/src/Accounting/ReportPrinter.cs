@@ -38,10 +38,7 @@ namespace App.Accounting
             document.DefaultPageSettings.Margins = new Margins(60, 60, 60, 60);
             preview.Document = document;
             preview.WindowState = FormWindowState.Maximized;
-            rowIndex = 0;
-            pageNumber = 1;
-            rowsPerPage = 0;
-            // The preview's print button prints the document again: each print starts from the first row and page.
+            // Each print, the preview's own and one from its print button, starts from the first row and page.
             document.BeginPrint += (sender, e) => { rowIndex = 0; pageNumber = 1; rowsPerPage = 0; };
             document.PrintPage += new PrintPageEventHandler(ReportPrinter.PrintDocument_PrintPage);
             preview.ShowDialog();
