@@ -282,10 +282,8 @@ namespace QuaroRo.Business.weixin
             // so a name holding '&', '=' or '+' reaches the server as typed.
             byte[] byteArray = Encoding.UTF8.GetBytes(data);
             HttpWebRequest webrequest = (HttpWebRequest)WebRequest.Create(url);
-            // The protocol mask adds the raw enum values 768 and 3072 next to Tls because the
-            // named members for them are not defined in .NET Framework 4.0. This is a process-wide
-            // setting, so it also changes every other request in the process.
-            System.Net.ServicePointManager.SecurityProtocol = System.Net.SecurityProtocolType.Tls | (System.Net.SecurityProtocolType)768 | (System.Net.SecurityProtocolType)3072;
+            // This is a process-wide setting, so it also changes every other request in the process.
+            System.Net.ServicePointManager.SecurityProtocol = System.Net.SecurityProtocolType.Tls | System.Net.SecurityProtocolType.Tls11 | System.Net.SecurityProtocolType.Tls12;
             webrequest.ContentType = "text/html; charset=UTF-8";
             webrequest.Referer = url;
             webrequest.Method = "POST";
