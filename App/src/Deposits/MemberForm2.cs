@@ -74,10 +74,9 @@ namespace App.Deposits
             this.lab_MemberCardTotal.Text = "";
             foreach (Card card in getCards)
             {
-                Label label = this.lab_MemberCardTotal;
-                label.Text = string.Concat(new object[]
+                this.lab_MemberCardTotal.Text = string.Concat(new object[]
                 {
-                    label.Text,
+                    this.lab_MemberCardTotal.Text,
                     card.CardName,
                     TextCodec.DecodeText("；"),
                     card.MemberSum,
@@ -94,8 +93,7 @@ namespace App.Deposits
         private void 添加ToolStripMenuItem_Click(object sender, EventArgs e)
         {
             MemberForm form = new MemberForm();
-            bool flag = !(form.ShowDialog() == DialogResult.OK);
-            if (!flag)
+            if (form.ShowDialog() == DialogResult.OK)
             {
                 this.LoadMembers();
                 this.LoadTotals();
@@ -106,8 +104,7 @@ namespace App.Deposits
 
         private void dgv_Members_CellMouseDoubleClick(object sender, DataGridViewCellMouseEventArgs e)
         {
-            bool flag = e.RowIndex <= -1;
-            if (!flag)
+            if (e.RowIndex > -1)
             {
                 this.编辑MToolStripMenuItem_Click(sender, e);
             }
@@ -115,13 +112,11 @@ namespace App.Deposits
 
         private void 编辑MToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            bool flag = this.dgv_Members.CurrentRow == null;
-            if (!flag)
+            if (this.dgv_Members.CurrentRow != null)
             {
                 string memberID = dgv_Members.CurrentRow.Cells[0].Value.ToString();
                 MemberForm form = new MemberForm(memberID);
-                flag = !(form.ShowDialog() == DialogResult.OK);
-                if (!flag)
+                if (form.ShowDialog() == DialogResult.OK)
                 {
                     this.LoadMembers();
                 }
@@ -134,20 +129,17 @@ namespace App.Deposits
 
         private void Delete_Member()
         {
-            bool flag = dgv_Members.CurrentRow == null;
-            if (!flag)
+            if (dgv_Members.CurrentRow != null)
             {
                 string memberID = dgv_Members.CurrentRow.Cells[0].Value.ToString();
-                bool flag2 = new Member(memberID).Status == 1;
-                if (flag2)
+                if (new Member(memberID).Status == 1)
                 {
                     MessageBox.Show(TextCodec.DecodeText("彀卟䴋坈皹攏䠀哣紣\uF606䐄诵菜蕊彀弸瓎幞\uED00"), TextCodec.DecodeText("涊慮"), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 }
                 else
                 {
                     App.Payments.DepositForm depositForm = new App.Payments.DepositForm(memberID);
-                    flag = !(depositForm.ShowDialog() == DialogResult.OK);
-                    if (!flag)
+                    if (depositForm.ShowDialog() == DialogResult.OK)
                     {
                         this.LoadMembers();
                     }
@@ -208,13 +200,11 @@ namespace App.Deposits
 
         private void 美容预约AToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            bool flag = dgv_Members.CurrentRow == null;
-            if (!flag)
+            if (dgv_Members.CurrentRow != null)
             {
                 string memberID = dgv_Members.CurrentRow.Cells[0].Value.ToString();
                 DepositForm depositForm = new DepositForm(memberID);
-                flag = !(depositForm.ShowDialog() == DialogResult.OK);
-                if (!flag)
+                if (depositForm.ShowDialog() == DialogResult.OK)
                 {
                     this.LoadMembers();
                 }
@@ -235,13 +225,11 @@ namespace App.Deposits
 
         private void 激活AToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            bool flag = dgv_Members.CurrentRow == null;
-            if (!flag)
+            if (dgv_Members.CurrentRow != null)
             {
                 string memberID = dgv_Members.CurrentRow.Cells[0].Value.ToString();
                 MemberExchangeDialog exchangeDialog = new MemberExchangeDialog(memberID);
-                flag = !(exchangeDialog.ShowDialog() == DialogResult.OK);
-                if (!flag)
+                if (exchangeDialog.ShowDialog() == DialogResult.OK)
                 {
                     this.LoadMembers();
                 }
@@ -256,8 +244,7 @@ namespace App.Deposits
 
         private void 退余额YToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            bool flag = dgv_Members.CurrentRow == null;
-            if (!flag)
+            if (dgv_Members.CurrentRow != null)
             {
                 string memberID = dgv_Members.CurrentRow.Cells[0].Value.ToString();
                 QuaroRo.Business.BaseData.Member member = new QuaroRo.Business.BaseData.Member(memberID);
@@ -271,24 +258,21 @@ namespace App.Deposits
                     member.Balance.ToString(TextCodec.DecodeText("dĳ")),
                     "]"
                 };
-                flag = !(MessageBox.Show(string.Concat(giveBackMessage), TextCodec.DecodeText("涊慮"), MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes);
-                if (!flag)
+                if (MessageBox.Show(string.Concat(giveBackMessage), TextCodec.DecodeText("涊慮"), MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                 {
                     Deposit deposit = new Deposit();
                     deposit.Mode = 4;
                     deposit.MemberID = member.ID;
                     deposit.Money = decimal.Zero - member.Balance;
                     deposit.Date = DateTime.Now;
-                    flag = (deposit.BackDeposit() <= 0);
-                    if (!flag)
+                    if (deposit.BackDeposit() > 0)
                     {
                         member.Remark = deposit.Date.ToShortDateString() + TextCodec.DecodeText("适剠");
                         member.UpdateStatus();
                         member.UpdateBalance(member.ID);
                         Subject subject = new Subject();
                         subject.ID = subject.ExistsSubjectName(TextCodec.DecodeText("适剠"));
-                        flag = (subject.ID == 0);
-                        if (flag)
+                        if (subject.ID == 0)
                         {
                             subject.Name = TextCodec.DecodeText("适剠");
                             subject.Readme = TextCodec.DecodeText("伞啛鈂偠");
@@ -317,8 +301,6 @@ namespace App.Deposits
 
         private void 导出VToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            ReportPrinter printer = new ReportPrinter();
-
             ReportPrinter.PrintGrid(dgv_Members, TextCodec.DecodeText("伞啛悧譩"));   
         }
 
