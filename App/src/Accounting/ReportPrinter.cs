@@ -56,9 +56,9 @@ namespace App.Accounting
             Font titleFont = new Font(TextCodec.DecodeText("安乒"), 16.0f, FontStyle.Bold);
             SizeF titleSize = e.Graphics.MeasureString(ReportPrinter.title, titleFont, e.MarginBounds.Width);
             int x = e.MarginBounds.Left;
-            int y = Convert.ToInt32((float) (e.MarginBounds.Top - titleSize.Height));
+            int y = Convert.ToInt32(e.MarginBounds.Top - titleSize.Height);
             int width = e.MarginBounds.Width;
-            e.Graphics.DrawString(ReportPrinter.title, titleFont, Brushes.Black, (float) (x + ((width - titleSize.Width) / 2.0f)), (float) y);
+            e.Graphics.DrawString(ReportPrinter.title, titleFont, Brushes.Black, x + ((width - titleSize.Width) / 2.0f), y);
             titleFont.Dispose();
             y += (int) titleSize.Height;
             int headerHeight = 0;
@@ -71,28 +71,25 @@ namespace App.Accounting
                     totalWidth += gridColumn.Width;
                 }
             }
-            DataGridViewColumn column = null;
             int cellSize = 0;
             float offsetX = 0.0f;
             float offsetY = 0.0f;
-            foreach (DataGridViewColumn currentColumn in ReportPrinter.grid.Columns)
+            foreach (DataGridViewColumn column in ReportPrinter.grid.Columns)
             {
-                column = currentColumn;
-                cellSize = (int) Math.Floor((double) ((((double) column.Width) / ((double) totalWidth)) * width));
+                cellSize = (int) Math.Floor((double) column.Width / totalWidth * width);
                 int headerCellHeight = ((int) e.Graphics.MeasureString(column.HeaderText, column.InheritedStyle.Font, cellSize).Height) + (2 * padding);
                 if (headerCellHeight > headerHeight)
                 {
                     headerHeight = headerCellHeight;
                 }
             }
-            foreach (DataGridViewColumn currentColumn in ReportPrinter.grid.Columns)
+            foreach (DataGridViewColumn column in ReportPrinter.grid.Columns)
             {
-                column = currentColumn;
                 if (!column.Visible)
                 {
                     continue;
                 }
-                cellSize = (int) Math.Floor((double) ((((double) column.Width) / ((double) totalWidth)) * width));
+                cellSize = (int) Math.Floor((double) column.Width / totalWidth * width);
                 offsetX = (cellSize - e.Graphics.MeasureString(column.HeaderText, column.InheritedStyle.Font, cellSize).Width) / 2.0f;
                 if (offsetX < 0f)
                 {
@@ -106,7 +103,7 @@ namespace App.Accounting
                 e.Graphics.FillRectangle(Brushes.LightGray, new Rectangle(x, y, cellSize, headerHeight));
                 e.Graphics.DrawRectangle(Pens.Black, new Rectangle(x, y, cellSize, headerHeight));
                 using (SolidBrush brush = new SolidBrush(column.InheritedStyle.ForeColor))
-                    e.Graphics.DrawString(column.HeaderText, column.InheritedStyle.Font, brush, new RectangleF((x + offsetX), (y + offsetY), (float) cellSize, (float) headerHeight));
+                    e.Graphics.DrawString(column.HeaderText, column.InheritedStyle.Font, brush, new RectangleF(x + offsetX, y + offsetY, cellSize, headerHeight));
                 x += cellSize;
             }
             x = e.MarginBounds.Left;
@@ -115,17 +112,15 @@ namespace App.Accounting
             {
                 DataGridViewRow row = ReportPrinter.grid.Rows[rowIndex];
                 int rowHeight = 0;
-                DataGridViewCell cell = null;
                 int cellWidth = 0;
-                foreach (DataGridViewCell currentCell in row.Cells)
+                foreach (DataGridViewCell cell in row.Cells)
                 {
-                    cell = currentCell;
-                    column = ReportPrinter.grid.Columns[cell.ColumnIndex];
+                    DataGridViewColumn column = ReportPrinter.grid.Columns[cell.ColumnIndex];
                     if (!column.Visible)
                     {
                         continue;
                     }
-                    cellWidth = (int) Math.Floor((double) ((((double) column.Width) / ((double) totalWidth)) * width));
+                    cellWidth = (int) Math.Floor((double) column.Width / totalWidth * width);
                     if (cell.Value != null)
                     {
                         cellSize = ((int) e.Graphics.MeasureString(cell.Value.ToString(), column.InheritedStyle.Font, cellWidth).Height) + (2 * padding);
@@ -139,15 +134,14 @@ namespace App.Accounting
                         rowHeight = cellSize;
                     }
                 }
-                foreach (DataGridViewCell currentCell in row.Cells)
+                foreach (DataGridViewCell cell in row.Cells)
                 {
-                    cell = currentCell;
-                    column = ReportPrinter.grid.Columns[cell.ColumnIndex];
+                    DataGridViewColumn column = ReportPrinter.grid.Columns[cell.ColumnIndex];
                     if (!column.Visible)
                     {
                         continue;
                     }
-                    cellSize = (int) Math.Floor((double) ((((double) column.Width) / ((double) totalWidth)) * width));
+                    cellSize = (int) Math.Floor((double) column.Width / totalWidth * width);
                     if (cell.Value != null)
                     {
                         offsetX = (cellSize - e.Graphics.MeasureString(cell.Value.ToString(), cell.InheritedStyle.Font, cellSize).Width) / 2.0f;
@@ -176,11 +170,11 @@ namespace App.Accounting
                     SolidBrush brush = new SolidBrush(cell.InheritedStyle.ForeColor);
                     if (cell.Value != null)
                     {
-                        e.Graphics.DrawString(cell.Value.ToString(), column.InheritedStyle.Font, brush, new RectangleF((x + offsetX), (y + offsetY), (float) cellSize, (float) rowHeight));
+                        e.Graphics.DrawString(cell.Value.ToString(), column.InheritedStyle.Font, brush, new RectangleF(x + offsetX, y + offsetY, cellSize, rowHeight));
                     }
                     else
                     {
-                        e.Graphics.DrawString(TextCodec.DecodeText(""), column.InheritedStyle.Font, brush, new RectangleF((x + offsetX), (y + offsetY), (float) cellSize, (float) rowHeight));
+                        e.Graphics.DrawString(TextCodec.DecodeText(""), column.InheritedStyle.Font, brush, new RectangleF(x + offsetX, y + offsetY, cellSize, rowHeight));
                     }
                     brush.Dispose();
                     x += cellSize;
@@ -199,8 +193,8 @@ namespace App.Accounting
                 }
                 ReportPrinter.rowIndex++;
             }
-            string footer = (TextCodec.DecodeText("#種ȡ") + ReportPrinter.pageNumber) + TextCodec.DecodeText("") + Math.Ceiling((double) (((double) ReportPrinter.grid.Rows.Count) / ((double) ReportPrinter.rowsPerPage))).ToString() + TextCodec.DecodeText("\"饴");
-            e.Graphics.DrawString(footer, ReportPrinter.grid.Font, Brushes.Black, (x + ((width - e.Graphics.MeasureString(footer, ReportPrinter.grid.Font).Width) / 2.0f)), ((float) e.MarginBounds.Bottom));
+            string footer = (TextCodec.DecodeText("#種ȡ") + ReportPrinter.pageNumber) + TextCodec.DecodeText("") + Math.Ceiling((double) ReportPrinter.grid.Rows.Count / ReportPrinter.rowsPerPage).ToString() + TextCodec.DecodeText("\"饴");
+            e.Graphics.DrawString(footer, ReportPrinter.grid.Font, Brushes.Black, x + ((width - e.Graphics.MeasureString(footer, ReportPrinter.grid.Font).Width) / 2.0f), e.MarginBounds.Bottom);
             ReportPrinter.pageNumber++;
         }
     }
