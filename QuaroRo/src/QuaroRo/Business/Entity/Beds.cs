@@ -203,14 +203,13 @@ namespace QuaroRo.Business.Entity
         /// <summary>
         /// 得到房间的床位数
         /// </summary>
-        public int GetbedsNumber(int bedsid)
+        public int GetbedsNumber(int roomid)
         {
-            string sql = "select count(*) from beds where roomid=" + bedsid;
+            string sql = "select count(*) from beds where roomid=" + roomid;
             DataTable dt = StaticValue.SelectTable(sql);
             // count(*) always yields one row, so Rows[0] is present even for a room with no beds
             // (result 0).
-            int j = int.Parse(dt.Rows[0][0].ToString());
-            return j;
+            return int.Parse(dt.Rows[0][0].ToString());
         }
         #endregion
     }

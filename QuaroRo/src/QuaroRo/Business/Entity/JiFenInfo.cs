@@ -207,21 +207,21 @@ namespace QuaroRo.Business.Entity
             // Itemskc(id) loads the movement being removed. Its effect is undone with a sign
             // chosen from its type: type 1 subtracts num from stock, and any other type adds it
             // back. For example, type 1 with num 5 gives iamount-5.
-            Itemskc str = new Itemskc(id);
+            Itemskc kc = new Itemskc(id);
             int num = 0;
-            if (str.type == 1)
+            if (kc.type == 1)
             {
-                num = -str.num;
+                num = -kc.num;
             }
             else
             {
-                num = str.num;
+                num = kc.num;
             }
             // The delete and the stock update run in one transaction, so the movement row and the
             // item quantity change together or not at all.
             string[] arrsql = new string[2];
             arrsql[0] = "delete from itemskc where id=" + id;
-            arrsql[1] = "update items set iamount=iamount+" + num + "  where iid=" + str.ItemID;
+            arrsql[1] = "update items set iamount=iamount+" + num + "  where iid=" + kc.ItemID;
             return new SQLHelper().ExecuteTransaction(arrsql);
         }
 

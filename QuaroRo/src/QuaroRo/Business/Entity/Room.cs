@@ -177,24 +177,23 @@ namespace QuaroRo.Business.Entity
         /// <summary>
         /// 删除房间
         /// </summary>
-        public int DeleteRoom(int postid)
+        public int DeleteRoom(int roomid)
         {
             // Only the room row is removed; beds whose roomid points at it are left in the beds
             // table by this statement.
-            string sql = "delete from room where id=" + postid;
+            string sql = "delete from room where id=" + roomid;
             return new SQLHelper().ExecuteSql(sql);
         }
         /// <summary>
         /// 得到房间的空闲床位数
         /// </summary>
-        public int GetbedsNumber(int postid)
+        public int GetbedsNumber(int roomid)
         {
-            string sql = "select count(*) from beds where roomid=" + postid+" and states=0";
+            string sql = "select count(*) from beds where roomid=" + roomid+" and states=0";
             DataTable dt = StaticValue.SelectTable(sql);
             // count(*) returns a single row even when the room has no beds, so this yields 0
             // rather than failing.
-            int j = int.Parse(dt.Rows[0][0].ToString());
-            return j;
+            return int.Parse(dt.Rows[0][0].ToString());
         }
         #endregion
     }

@@ -135,8 +135,7 @@ namespace QuaroRo.Business.weixin
                 byte[] key = { 0x01, 0x02, 0x03, 0x04, 0x05, 0x06, 0x07, 0x08 };
                 byte[] iv = { 0x08, 0x07, 0x06, 0x05, 0x04, 0x03, 0x02, 0x01 };
                 DESCryptoServiceProvider provider = new DESCryptoServiceProvider();
-                byte[] buffer = new byte[0];
-                buffer = Convert.FromBase64String(value);
+                byte[] buffer = Convert.FromBase64String(value);
                 MemoryStream stream = new MemoryStream(buffer);
                 CryptoStream cryptoStream = new CryptoStream(stream, provider.CreateDecryptor(key, iv), CryptoStreamMode.Read);
                 StreamReader reader = new StreamReader(cryptoStream);
@@ -161,8 +160,6 @@ namespace QuaroRo.Business.weixin
             byte[] Key = Encoding.ASCII.GetBytes(key);
             byte[] IV = Encoding.ASCII.GetBytes(iv);
             DESCryptoServiceProvider DES = new DESCryptoServiceProvider();
-
-            int keysize = DES.KeySize;
 
             MemoryStream MemStream = new MemoryStream();
             CryptoStream DESStream = new CryptoStream(MemStream, DES.CreateEncryptor(Key, IV), CryptoStreamMode.Write);
