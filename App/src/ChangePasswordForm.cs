@@ -43,17 +43,13 @@ namespace App
 		{
 			if (this.txtName.Text.Trim() == "")
 			{
-				string caption = TextCodec.DecodeText("插砻");
-				MessageBox.Show(TextCodec.DecodeText("诿郊趕剠焬朴刏\uF800"), caption, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+				MessageBox.Show(TextCodec.DecodeText("诿郊趕剠焬朴刏\uF800"), TextCodec.DecodeText("插砻"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 			}
 			else
 			{
-				string text;
 				if (this.txtOldPass.Text.Trim() == "")
 				{
-					text = TextCodec.DecodeText("诿郊趕剠垛廅縃\uF800");
-					string caption2 = TextCodec.DecodeText("插砻");
-					MessageBox.Show(text, caption2, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+					MessageBox.Show(TextCodec.DecodeText("诿郊趕剠垛廅縃\uF800"), TextCodec.DecodeText("插砻"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 				}
 				else
 				{
@@ -71,8 +67,7 @@ namespace App
 						}
 						else
 						{
-							text = TextCodec.DecodeText("甸挸嘃愛忊紊覙噬䘅扤牨\uF409蟳鳎膑\uF000");
-							MessageBox.Show(text, TextCodec.DecodeText("插砻"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+							MessageBox.Show(TextCodec.DecodeText("甸挸嘃愛忊紊覙噬䘅扤牨\uF409蟳鳎膑\uF000"), TextCodec.DecodeText("插砻"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 						}
 					}
 				}

@@ -244,24 +244,12 @@ namespace App
 			}
 			else
 			{
-				IEnumerator<IDockContent> enumerator = this.dockPanel.Documents.GetEnumerator();
-				try
+				foreach (IDockContent current in this.dockPanel.Documents)
 				{
-					while (enumerator.MoveNext())
+					if (current.DockHandler.TabText == text)
 					{
-						IDockContent current = enumerator.Current;
-						if (current.DockHandler.TabText == text)
-						{
-							result = current;
-							return result;
-						}
-					}
-				}
-				finally
-				{
-					if (enumerator != null)
-					{
-						enumerator.Dispose();
+						result = current;
+						return result;
 					}
 				}
 			}
@@ -272,8 +260,7 @@ namespace App
 		private void ShowContent(DockContent content)
 		{
 			string tabText = content.Text;
-			bool flag = FindDocument(tabText) != null;
-			if (flag)
+			if (FindDocument(tabText) != null)
 			{
 				FindDocument(tabText).DockHandler.Show();
 			}

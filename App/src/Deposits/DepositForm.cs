@@ -65,10 +65,9 @@ namespace App.Deposits
         MessageBox.Show(TextCodec.DecodeText("〈蹻即䰏偌噲嗥㜀䘞虣寴䐗塔幪巽秱䐄\uEE0B駱苈熴骐䝧✃"), TextCodec.DecodeText("涊慮"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
         this.txtTargetMember.Focus();
       }
-      else if (this.numMoney.Value <= new Decimal(0))
+      else if (this.numMoney.Value <= decimal.Zero)
       {
-        string text = "";
-        MessageBox.Show(TextCodec.DecodeText(text), TextCodec.DecodeText("涊慮"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+        MessageBox.Show(TextCodec.DecodeText(""), TextCodec.DecodeText("涊慮"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
         this.numMoney.Focus();
       }
       else
@@ -76,7 +75,7 @@ namespace App.Deposits
         Deposit outgoing = new Deposit();
         outgoing.Mode = 1;
         outgoing.MemberID = this.memberID;
-        outgoing.Money = new Decimal(0) - this.numMoney.Value;
+        outgoing.Money = decimal.Zero - this.numMoney.Value;
         outgoing.Date = DateTime.Now;
         outgoing.Remark = TextCodec.DecodeText("\x4045垇丝箚F忌塜") + this.txtTargetMember.Text.Trim();
         Deposit incoming = new Deposit();

@@ -69,7 +69,7 @@ namespace App.Deposits
                 this.comboBox_Type.SelectedIndex = item.Type;
                 this.textBox_Name.Text = item.Name;
                 this.num_FatPrice.Value = item.FatPrice;
-                this.num_Amount.Value = decimal.Parse(item.Amount.ToString());
+                this.num_Amount.Value = item.Amount;
                 this.comboBox_Status.SelectedIndex = item.Status;
 
                 this.num_UnitPrice.Value = item.UnitPrice;
@@ -77,7 +77,7 @@ namespace App.Deposits
 
                 this.num_BonusMoney.Value = item.BonusMoney;
                 this.num_CallBonusMoney.Value = item.CallBonusMoney;
-                this.num_Convert.Value = decimal.Parse(item.Convert.ToString());
+                this.num_Convert.Value = item.Convert;
 
                 this.textBox_Readme.Text = item.Readme;
 

@@ -248,11 +248,10 @@ namespace App.Deposits
         /// </summary>
         private void MemberExchangeDialog_Load(object sender, EventArgs e)
         {
-            Member mc = _Member;
-            idValueLabel.Text = mc.ID;
-            nameValueLabel.Text = mc.Name;
-            cardValueLabel.Text = mc.Card.CardName;
-            integralValueLabel.Text = "${res:ControlText.MemberBalance.Integral}：" + mc.Balance.ToString("###0.##");
+            idValueLabel.Text = _Member.ID;
+            nameValueLabel.Text = _Member.Name;
+            cardValueLabel.Text = _Member.Card.CardName;
+            integralValueLabel.Text = "${res:ControlText.MemberBalance.Integral}：" + _Member.Balance.ToString("###0.##");
         }
 
         /// <summary>
@@ -270,7 +269,7 @@ namespace App.Deposits
             {
                 if (newMemID == _MemID)
                 {
-                    DialogResult r = MessageBox.Show("${res:QuaroRo.Business.Messages.ExchangeCardIsMe}", "${res:QuaroRo.Global.Warning}", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    MessageBox.Show("${res:QuaroRo.Business.Messages.ExchangeCardIsMe}", "${res:QuaroRo.Global.Warning}", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     shopCardTextBox.Focus();
                 }
                 else

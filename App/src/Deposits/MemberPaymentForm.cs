@@ -44,9 +44,9 @@ namespace App.Deposits {
             this.InitializeComponent();
         }
 
-        public MemberPaymentForm(string memeberId) {
+        public MemberPaymentForm(string memberId) {
             this.InitializeComponent();
-            this.memberId = memeberId;
+            this.memberId = memberId;
         }
 
         private void MemberPaymentForm_Load(object sender, EventArgs e) {
@@ -72,20 +72,17 @@ namespace App.Deposits {
             decimal total = 0M;
             decimal payTypeOneTotal = 0M;
             decimal otherTotal = 0M;
-            using (List<Pays>.Enumerator enumerator = list.GetEnumerator()) {
-                while (enumerator.MoveNext()) {
-                    Pays current = enumerator.Current;
-                    if (current.Status == 1) {
-                        total += current.Money;
-                        if (current.PayType == 1) {
-                            payTypeOneTotal += current.Money;
-                        }
-                        else {
-                            otherTotal += current.Money;
-                        }
+            foreach (Pays current in list) {
+                if (current.Status == 1) {
+                    total += current.Money;
+                    if (current.PayType == 1) {
+                        payTypeOneTotal += current.Money;
                     }
-                    this.dataGridViewBalances.Rows.Add(new object[] { current.PayID, current.Money, current.PayContent, current.PayDate, current.PayTypeText, current.Remark });
+                    else {
+                        otherTotal += current.Money;
+                    }
                 }
+                this.dataGridViewBalances.Rows.Add(new object[] { current.PayID, current.Money, current.PayContent, current.PayDate, current.PayTypeText, current.Remark });
             }
             this.labelAdd.Text = "" + total.ToString(TextCodec.DecodeText("dĳ"));
             this.labelMinus.Text = "" + payTypeOneTotal.ToString(TextCodec.DecodeText("dĳ"));
@@ -104,8 +101,8 @@ namespace App.Deposits {
 
         private void dataGridViewBalances_CellMouseDoubleClick(object sender, DataGridViewCellMouseEventArgs e) {
             if ((e.RowIndex > -1) && (this.dataGridViewBalances.CurrentRow != null)) {
-                string str = this.dataGridViewBalances.CurrentRow.Cells[0].Value.ToString();
-                using (PayEditForm form = new PayEditForm(str)) form.ShowDialog();
+                string payId = this.dataGridViewBalances.CurrentRow.Cells[0].Value.ToString();
+                using (PayEditForm form = new PayEditForm(payId)) form.ShowDialog();
             }
         }
 

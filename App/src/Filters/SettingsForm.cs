@@ -65,8 +65,7 @@ namespace App.Filters
                 case 1:
                     break;
             }
-            string text = "糲翗凅晶镈穪搓喝\uF700";
-            MessageBox.Show(TextCodec.DecodeText(text), TextCodec.DecodeText("涊慮"), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+            MessageBox.Show(TextCodec.DecodeText("糲翗凅晶镈穪搓喝\uF700"), TextCodec.DecodeText("涊慮"), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             base.Close();
         }
 
@@ -187,28 +186,14 @@ namespace App.Filters
             this.numFileCount.Name = "̺̬ͬذ̫ݹͤͭС";
             this.numFileCount.Size = new System.Drawing.Size(120, 0x15);
             this.numFileCount.TabIndex = 3;
-            NumericUpDown upDown = this.numMemorySize;
-             
-            upDown.Increment = new decimal(new int[] { 10, 0, 0, 0 });
+            this.numMemorySize.Increment = new decimal(new int[] { 10, 0, 0, 0 });
             this.numMemorySize.Location = new System.Drawing.Point(0x4d, 6);
-             
-            upDown = this.numMemorySize;
-            int[] bits = new int[4];
-            bits[0] = 0x2710;
-            upDown.Maximum = new decimal(bits);
-             
-            upDown = this.numMemorySize;
-            bits = new int[4];
-            bits[0] = 100;
-            upDown.Minimum = new decimal(bits);
+            this.numMemorySize.Maximum = new decimal(new int[] { 0x2710, 0, 0, 0 });
+            this.numMemorySize.Minimum = new decimal(new int[] { 100, 0, 0, 0 });
             this.numMemorySize.Name = "Ʈʩ˫ɏɫ˴Ȝ";
             this.numMemorySize.Size = new System.Drawing.Size(120, 0x15);
             this.numMemorySize.TabIndex = 2;
-             
-            upDown = this.numMemorySize;
-            bits = new int[4];
-            bits[0] = 100;
-            upDown.Value = new decimal(bits);
+            this.numMemorySize.Value = new decimal(new int[] { 100, 0, 0, 0 });
             this.lblFileCount.AutoSize = true;
             this.lblFileCount.Location = new System.Drawing.Point(6, 0x23);
             this.lblFileCount.Name = "˿ɴ̌ҶȖٮКͣ";

@@ -56,8 +56,7 @@ namespace App.Payments
                 string depositId = deposit.InsertDeposit();
                 if (SystemConfig.GetIsDeposit())
                 {
-                    Deposit bonusDeposit = deposit;
-                    bonusDeposit.ParentID = decimal.Parse(depositId);
+                    deposit.ParentID = decimal.Parse(depositId);
                     decimal threshold = decimal.Parse(new SystemConfig(0, TextCodec.DecodeText("")).VarValue);
                     decimal bonus = decimal.Parse(new SystemConfig(1, TextCodec.DecodeText("")).VarValue);
                     string times = (deposit.Money / threshold).ToString(System.Globalization.CultureInfo.InvariantCulture);
@@ -68,8 +67,7 @@ namespace App.Payments
                     if (decimal.Parse(times) > 0M)
                     {
                         bonus = bonus * decimal.Parse(times);
-                        Deposit remarkDeposit = deposit;
-                        remarkDeposit.Remark = TextCodec.DecodeText("洿厫ﴘ剄") + deposit.Money + TextCodec.DecodeText("兀\uFE0E鈀") + bonus + TextCodec.DecodeText("兂");
+                        deposit.Remark = TextCodec.DecodeText("洿厫ﴘ剄") + deposit.Money + TextCodec.DecodeText("兀\uFE0E鈀") + bonus + TextCodec.DecodeText("兂");
                         deposit.Money = bonus;
                         deposit.Mode = 3;
                         deposit.InsertDeposit();

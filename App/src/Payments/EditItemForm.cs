@@ -32,7 +32,7 @@ namespace App.Payments
 		private int TempIndex = -1;
 
 		
-		private decimal DetailID = new decimal(0);
+		private decimal DetailID = decimal.Zero;
 
 		private IContainer components = null;
 
@@ -153,10 +153,7 @@ namespace App.Payments
 			this.SuspendLayout();
 			this.numMoney.DecimalPlaces = 2;
 			this.numMoney.Location = new Point(252, 46);
-			NumericUpDown numericUpDown = this.numMoney;
-			int[] bits = new int[4];
-			bits[0] = 99999;
-			numericUpDown.Maximum = new decimal(bits);
+			this.numMoney.Maximum = new decimal(new int[] { 99999, 0, 0, 0 });
 			this.numMoney.Name = "numMoney";
 			this.numMoney.Size = new Size(80, 21);
 			this.numMoney.TabIndex = 20;
@@ -192,16 +189,9 @@ namespace App.Payments
 			this.lblService.Text = "项目字段";
 			this.numBonus.BackColor = SystemColors.Window;
 			this.numBonus.DecimalPlaces = 2;
-			NumericUpDown numericUpDown2 = this.numBonus;
-			int[] bits2 = new int[4];
-			bits2[0] = 1;
-			bits2[3] = 65536;
-			numericUpDown2.Increment = new decimal(bits2);
+			this.numBonus.Increment = new decimal(new int[] { 1, 0, 0, 65536 });
 			this.numBonus.Location = new Point(85, 46);
-			NumericUpDown numericUpDown3 = this.numBonus;
-			int[] bits3 = new int[4];
-			bits3[0] = 1;
-			numericUpDown3.Maximum = new decimal(bits3);
+			this.numBonus.Maximum = new decimal(new int[] { 1, 0, 0, 0 });
 			this.numBonus.Name = "numBonus";
 			this.numBonus.Size = new Size(80, 21);
 			this.numBonus.TabIndex = 15;

@@ -170,8 +170,7 @@ namespace App.Payments
             }
             if (pay.Cash < numPayInCash.Value)
             {
-                string str = TextCodec.DecodeText("。媏朦鋞鲓㔜姉齰儭䞇煁䖉㰖厑欲黒袟ℐ");
-                MessageBox.Show(str, TextCodec.DecodeText("涊慮"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                MessageBox.Show(TextCodec.DecodeText("。媏朦鋞鲓㔜姉齰儭䞇煁䖉㰖厑欲黒袟ℐ"), TextCodec.DecodeText("涊慮"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 textBoxMoneyOfConsumePay.Focus();
                 return;
             }
