@@ -11,15 +11,15 @@ namespace App
 		
 		private Label label1;
 		
-		private TextBox textBox1;
+		private TextBox txtName;
 		
-		private TextBox textBox2;
+		private TextBox txtPwd;
 		
 		private Label label2;
 		
-		private Button button1;
+		private Button btnLogin;
 		
-		private Button button2;
+		private Button btnClose;
 		
 		private PictureBox pictureBox1;
 
@@ -35,13 +35,13 @@ namespace App
 		}
 
 		
-		private void button1_Click(object sender, EventArgs e)
+		private void btnLogin_Click(object sender, EventArgs e)
 		{
 			QuaroRo.Business.Table.EmpMoney empMoney = new QuaroRo.Business.Table.EmpMoney();
-			if (empMoney.CheckPass(this.textBox1.Text, this.textBox2.Text))
+			if (empMoney.CheckPass(this.txtName.Text, this.txtPwd.Text))
 			{
 				this.Visible = false;
-				MainForm mainForm = new MainForm(this.textBox1.Text);
+				MainForm mainForm = new MainForm(this.txtName.Text);
 				if (!this.IsDisposed)
 				{
 					mainForm.Show();
@@ -57,7 +57,7 @@ namespace App
 		}
 
 		
-		private void button2_Click(object sender, EventArgs e)
+		private void btnClose_Click(object sender, EventArgs e)
 		{
 			Application.Exit();
 		}
@@ -77,11 +77,11 @@ namespace App
 		{
 			ComponentResourceManager componentResourceManager = new ComponentResourceManager(typeof(LoginForm));
 			this.label1 = new Label();
-			this.textBox1 = new TextBox();
-			this.textBox2 = new TextBox();
+			this.txtName = new TextBox();
+			this.txtPwd = new TextBox();
 			this.label2 = new Label();
-			this.button1 = new Button();
-			this.button2 = new Button();
+			this.btnLogin = new Button();
+			this.btnClose = new Button();
 			this.pictureBox1 = new PictureBox();
 			((ISupportInitialize)this.pictureBox1).BeginInit();
 			this.skinEngine1 = new SkinEngine(this);
@@ -92,35 +92,35 @@ namespace App
 			this.label1.Size = new Size(41, 12);
 			this.label1.TabIndex = 0;
 			this.label1.Text = TextCodec.DecodeText("甫挵嘌");
-			this.textBox1.Location = new Point(181, 31);
-			this.textBox1.Name = "txt%r";
-			this.textBox1.Size = new Size(178, 21);
-			this.textBox1.TabIndex = 1;
-			this.textBox2.Location = new Point(181, 69);
-			this.textBox2.Name = "txtpwd";
-			this.textBox2.PasswordChar = '*';
-			this.textBox2.Size = new Size(178, 21);
-			this.textBox2.TabIndex = 3;
+			this.txtName.Location = new Point(181, 31);
+			this.txtName.Name = "txt%r";
+			this.txtName.Size = new Size(178, 21);
+			this.txtName.TabIndex = 1;
+			this.txtPwd.Location = new Point(181, 69);
+			this.txtPwd.Name = "txtpwd";
+			this.txtPwd.PasswordChar = '*';
+			this.txtPwd.Size = new Size(178, 21);
+			this.txtPwd.TabIndex = 3;
 			this.label2.AutoSize = true;
 			this.label2.Location = new Point(146, 72);
 			this.label2.Name = "label2";
 			this.label2.Size = new Size(29, 12);
 			this.label2.TabIndex = 2;
 			this.label2.Text = TextCodec.DecodeText("寄礀");
-			this.button1.Location = new Point(148, 117);
-			this.button1.Name = "btnLogin";
-			this.button1.Size = new Size(75, 23);
-			this.button1.TabIndex = 4;
-			this.button1.Text = TextCodec.DecodeText("癹幔");
-			this.button1.UseVisualStyleBackColor = true;
-			this.button1.Click += new EventHandler(this.button1_Click);
-			this.button2.Location = new Point(270, 117);
-			this.button2.Name = "btnClose";
-			this.button2.Size = new Size(75, 23);
-			this.button2.TabIndex = 5;
-			this.button2.Text = TextCodec.DecodeText("适僻");
-			this.button2.UseVisualStyleBackColor = true;
-			this.button2.Click += new EventHandler(this.button2_Click);
+			this.btnLogin.Location = new Point(148, 117);
+			this.btnLogin.Name = "btnLogin";
+			this.btnLogin.Size = new Size(75, 23);
+			this.btnLogin.TabIndex = 4;
+			this.btnLogin.Text = TextCodec.DecodeText("癹幔");
+			this.btnLogin.UseVisualStyleBackColor = true;
+			this.btnLogin.Click += new EventHandler(this.btnLogin_Click);
+			this.btnClose.Location = new Point(270, 117);
+			this.btnClose.Name = "btnClose";
+			this.btnClose.Size = new Size(75, 23);
+			this.btnClose.TabIndex = 5;
+			this.btnClose.Text = TextCodec.DecodeText("适僻");
+			this.btnClose.UseVisualStyleBackColor = true;
+			this.btnClose.Click += new EventHandler(this.btnClose_Click);
 			this.pictureBox1.BackColor = Color.FromArgb(224, 224, 224);
 			this.pictureBox1.Image = (Image)componentResourceManager.GetObject("系统用户");
 			this.pictureBox1.Location = new Point(18, 26);
@@ -136,11 +136,11 @@ namespace App
 			this.BackColor = Color.White;
 			base.ClientSize = new Size(403, 172);
 			base.Controls.Add(this.pictureBox1);
-			base.Controls.Add(this.button2);
-			base.Controls.Add(this.button1);
-			base.Controls.Add(this.textBox2);
+			base.Controls.Add(this.btnClose);
+			base.Controls.Add(this.btnLogin);
+			base.Controls.Add(this.txtPwd);
 			base.Controls.Add(this.label2);
-			base.Controls.Add(this.textBox1);
+			base.Controls.Add(this.txtName);
 			base.Controls.Add(this.label1);
 			base.MaximizeBox = false;
 			base.MinimizeBox = false;

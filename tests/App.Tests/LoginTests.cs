@@ -13,8 +13,8 @@ namespace App.Tests
         private static LoginForm FillLogin(string pass)
         {
             LoginForm login = Ui.Show(new LoginForm());
-            Ui.Get<TextBox>(login, "textBox1").Text = "manager";
-            Ui.Get<TextBox>(login, "textBox2").Text = pass;
+            Ui.Get<TextBox>(login, "txtName").Text = "manager";
+            Ui.Get<TextBox>(login, "txtPwd").Text = pass;
             return login;
         }
 
@@ -22,7 +22,7 @@ namespace App.Tests
         public void WrongPasswordIsRefusedWithAMessage()
         {
             LoginForm login = FillLogin("wrong");
-            Assert.Single(Ui.Run(() => Ui.Click(login, "button1")));
+            Assert.Single(Ui.Run(() => Ui.Click(login, "btnLogin")));
             Assert.True(login.Visible);
             login.Close();
         }
@@ -45,9 +45,9 @@ namespace App.Tests
                 // A MainForm seen while it runs means the check let the program go on: the loop is left so that the test fails.
                 var seen = Ui.Run(() => typeof(LoginForm).Assembly.EntryPoint.Invoke(null, null), login =>
                 {
-                    Ui.Get<TextBox>(login, "textBox1").Text = "manager";
-                    Ui.Get<TextBox>(login, "textBox2").Text = "123456";
-                    Ui.Click(login, "button1");
+                    Ui.Get<TextBox>(login, "txtName").Text = "manager";
+                    Ui.Get<TextBox>(login, "txtPwd").Text = "123456";
+                    Ui.Click(login, "btnLogin");
                 }, ok, ok, ok);
                 // Main returned: the licence check showed its message (after the time server's when none answered) and ended the program.
                 var expected = new List<string> { new LoginForm().Text, TextCodec.DecodeText("硬誥") };
