@@ -41,7 +41,7 @@ namespace App.Deposits
             base.Dispose(disposing);
         }
 
-        private void InitializeCompent()
+        private void InitializeComponent()
         {
             this.closeButton = new System.Windows.Forms.Button();
             this.okButton = new System.Windows.Forms.Button();
@@ -238,7 +238,7 @@ namespace App.Deposits
         /// </summary>
         public MemberExchangeDialog(string memID)
         {
-            InitializeCompent();
+            InitializeComponent();
             _MemID = memID;
             _Member = new Member(_MemID);
         }

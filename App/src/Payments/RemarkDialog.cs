@@ -30,7 +30,7 @@ namespace App.Payments
             base.Dispose(disposing);
         }
 
-        private void InitializeCompent()
+        private void InitializeComponent()
         {
             this.closeButton = new System.Windows.Forms.Button();
             this.saveButton = new System.Windows.Forms.Button();
@@ -125,7 +125,7 @@ namespace App.Payments
         /// </summary>
         public RemarkDialog(string payID)
         {
-            InitializeCompent();
+            InitializeComponent();
             _PayID = payID;
         }
 
