@@ -119,7 +119,7 @@ namespace App.Tests
             {
                 try
                 {
-                    cardOffered = Get<RadioButton>(f, "radioButtonAware").Enabled || Get<RadioButton>(f, "radioButtonMixed").Enabled;
+                    cardOffered = Get<RadioButton>(f, "radioButtonMemberCard").Enabled || Get<RadioButton>(f, "radioButtonMixed").Enabled;
                     Get<TextBox>(f, "textBoxMoneyOfConsumePay").Text = ".";
                     Ui.Click(f, "buttonSavePaidMemberCard");
                     Get<TextBox>(f, "textBoxMoneyOfConsumePay").Text = "100";
@@ -148,7 +148,7 @@ namespace App.Tests
         {
             PaymentsPanel p = Ui.Show(new PaymentsPanel());
             Pays bill = Bill(p, "M1");
-            Settle(p, f => Get<RadioButton>(f, "radioButtonAware").Checked = true);
+            Settle(p, f => Get<RadioButton>(f, "radioButtonMemberCard").Checked = true);
 
             Pays paid = new Pays(bill.PayID);
             Assert.Equal(1, paid.Status);
@@ -192,7 +192,7 @@ namespace App.Tests
             decimal leastCash = 0;
             Settle(p, f =>
             {
-                cardOnlyOffered = Get<RadioButton>(f, "radioButtonAware").Enabled;
+                cardOnlyOffered = Get<RadioButton>(f, "radioButtonMemberCard").Enabled;
                 Get<RadioButton>(f, "radioButtonMixed").Checked = true;
                 leastCash = Get<NumericUpDown>(f, "numPayInCash").Minimum;
                 Get<NumericUpDown>(f, "numYashou").Value = 100;
@@ -222,7 +222,7 @@ namespace App.Tests
             Ui.Run(() => Ui.Click(p, "remarkButton"), f => { Get<TextBox>(f, "remarkTextBox").Text = "下次再来"; Ui.Click(f, "saveButton"); });
             Assert.Equal("下次再来", new Pays(bill.PayID).Remark);
             Assert.Equal("下次再来", Get<DataGridView>(p, "paysGrid").Rows[0].Cells[6].Value);
-            Settle(p, f => Get<RadioButton>(f, "radioButtonAware").Checked = true);
+            Settle(p, f => Get<RadioButton>(f, "radioButtonMemberCard").Checked = true);
             Assert.Equal(QuaroRo.Business.Logical.MoneyModeString.MoneyModeStringDefault + "下次再来", new Pays(bill.PayID).Remark);
             p.Close();
         }
@@ -232,7 +232,7 @@ namespace App.Tests
         {
             PaymentsPanel p = Ui.Show(new PaymentsPanel());
             Pays bill = Bill(p, "M1");
-            Settle(p, f => Get<RadioButton>(f, "radioButtonAware").Checked = true);
+            Settle(p, f => Get<RadioButton>(f, "radioButtonMemberCard").Checked = true);
             p.Close();
 
             PayEditForm edit = Ui.Show(new PayEditForm(bill.PayID));

@@ -23,7 +23,7 @@ namespace App.Payments
         private System.Windows.Forms.Label label5;
         private System.Windows.Forms.Button buttonCancel;
         private System.Windows.Forms.Button buttonSavePaidMemberCard;
-        private System.Windows.Forms.RadioButton radioButtonAware;
+        private System.Windows.Forms.RadioButton radioButtonMemberCard;
         private System.Windows.Forms.RadioButton radioButtonCash;
         private System.Windows.Forms.Label label7;
         private System.Windows.Forms.Label label9;
@@ -52,7 +52,7 @@ namespace App.Payments
             {
                 label1.Text += TextCodec.DecodeText("静东噝̬慠庠ب");
                 label4.Text += TextCodec.DecodeText("￠Ĵȭ̲б");
-                radioButtonAware.Enabled = false;
+                radioButtonMemberCard.Enabled = false;
                 radioButtonMixed.Enabled = false;
                 getMoneyModeOfPayInCash();
             }
@@ -62,13 +62,13 @@ namespace App.Payments
                 label4.Text += payInfo.Member.Balance.ToString(TextCodec.DecodeText("dĳ"));
                 if (payInfo.Member.Balance >= payInfo.Money)
                 {
-                    radioButtonAware.Checked = true;
+                    radioButtonMemberCard.Checked = true;
                     radioButtonMixed.Enabled = true;
                     getMoneyModeOfPayInMemberCard();
                 }
                 else if (payInfo.Member.Balance < payInfo.Money)
                 {
-                    radioButtonAware.Enabled = false;
+                    radioButtonMemberCard.Enabled = false;
                     getMoneyModeOfPayInCash();
                 }
             }
@@ -104,7 +104,7 @@ namespace App.Payments
         /// </summary>
         private void radioButtonAware_CheckedChanged(object sender, EventArgs e)
         {
-            if (!radioButtonAware.Checked) return;
+            if (!radioButtonMemberCard.Checked) return;
             getMoneyModeOfPayInMemberCard();
         }
 
@@ -164,7 +164,7 @@ namespace App.Payments
             {
                 pay.PayType = 1;
             }
-            else if (radioButtonAware.Checked)//会员卡
+            else if (radioButtonMemberCard.Checked)//会员卡
             {
                 pay.PayType = 1;
             }
@@ -228,7 +228,7 @@ namespace App.Payments
                 decimal.TryParse(textBoxMoneyOfConsumePay.Text.Trim(), out payMoney);
             }
             Zero = payMoney - numPayInCash.Value;
-            if (radioButtonAware.Checked)
+            if (radioButtonMemberCard.Checked)
             {
                 Zero = 0;
             }
@@ -295,7 +295,7 @@ namespace App.Payments
             this.label5 = new System.Windows.Forms.Label();
             this.buttonCancel = new System.Windows.Forms.Button();
             this.buttonSavePaidMemberCard = new System.Windows.Forms.Button();
-            this.radioButtonAware = new System.Windows.Forms.RadioButton();
+            this.radioButtonMemberCard = new System.Windows.Forms.RadioButton();
             this.radioButtonCash = new System.Windows.Forms.RadioButton();
             this.label7 = new System.Windows.Forms.Label();
             this.label9 = new System.Windows.Forms.Label();
@@ -443,17 +443,17 @@ namespace App.Payments
             this.buttonSavePaidMemberCard.UseVisualStyleBackColor = true;
             this.buttonSavePaidMemberCard.Click += new System.EventHandler(this.buttonSavePaidMemberCard_Click);
             // 
-            // radioButtonAware
+            // radioButtonMemberCard
             // 
-            this.radioButtonAware.AutoSize = true;
-            this.radioButtonAware.Location = new System.Drawing.Point(142, 191);
-            this.radioButtonAware.Name = TextCodec.DecodeText("");
-            this.radioButtonAware.Size = new System.Drawing.Size(71, 16);
-            this.radioButtonAware.TabIndex = 26;
-            this.radioButtonAware.TabStop = true;
-            this.radioButtonAware.Text = TextCodec.DecodeText("卥傆䵛鮜");
-            this.radioButtonAware.UseVisualStyleBackColor = true;
-            this.radioButtonAware.CheckedChanged += new System.EventHandler(this.radioButtonAware_CheckedChanged);
+            this.radioButtonMemberCard.AutoSize = true;
+            this.radioButtonMemberCard.Location = new System.Drawing.Point(142, 191);
+            this.radioButtonMemberCard.Name = TextCodec.DecodeText("");
+            this.radioButtonMemberCard.Size = new System.Drawing.Size(71, 16);
+            this.radioButtonMemberCard.TabIndex = 26;
+            this.radioButtonMemberCard.TabStop = true;
+            this.radioButtonMemberCard.Text = TextCodec.DecodeText("卥傆䵛鮜");
+            this.radioButtonMemberCard.UseVisualStyleBackColor = true;
+            this.radioButtonMemberCard.CheckedChanged += new System.EventHandler(this.radioButtonAware_CheckedChanged);
             // 
             // radioButtonCash
             // 
@@ -520,7 +520,7 @@ namespace App.Payments
             this.Controls.Add(this.groupBox1);
             this.Controls.Add(this.buttonCancel);
             this.Controls.Add(this.buttonSavePaidMemberCard);
-            this.Controls.Add(this.radioButtonAware);
+            this.Controls.Add(this.radioButtonMemberCard);
             this.Controls.Add(this.radioButtonCash);
             this.Controls.Add(this.label7);
             this.Controls.Add(this.label9);
