@@ -79,7 +79,7 @@ namespace App.Tests
             Bill("100", March, -1, 0, a);
             Bill("100", April, 1, 0, b);
             MemberPaymentForm form = Ui.Show(new MemberPaymentForm("100"));
-            ChooseMonth(form, "monthPaginationControlBase1", 2024, 3);
+            ChooseMonth(form, "dateFilterControl1", 2024, 3);
             DataGridView grid = Ui.Get<DataGridView>(form, "dataGridViewBalances");
             Assert.Equal(3, grid.Rows.Count);
             Assert.Equal(Money(140), Ui.Get<Label>(form, "labelAdd").Text);
@@ -99,7 +99,7 @@ namespace App.Tests
             Deposit("100", 900, 0, April);
             MemberDepositForm form = Ui.Show(new MemberDepositForm("100"));
             Assert.Equal("100", Ui.Get<Label>(form, "labelCardID").Text);
-            ChooseMonth(form, "monthPaginationControlBase1", 2024, 3);
+            ChooseMonth(form, "dateFilterControl1", 2024, 3);
             DataGridView grid = Ui.Get<DataGridView>(form, "dataGridViewDeposits");
             Assert.Equal(2, grid.Rows.Count);
             Assert.Equal(new Deposit { Mode = 3 }.ModeText, grid.Rows[1].Cells[1].Value);

@@ -25,7 +25,7 @@ namespace App.Deposits {
         private Label label9;
         private Label label10;
         private Label label11;
-        private DateFilterControl monthPaginationControlBase1;
+        private DateFilterControl dateFilterControl1;
         private DataGridViewTextBoxColumn columnDate;
         private DataGridViewTextBoxColumn columnMode;
         private DataGridViewTextBoxColumn columnMoney;
@@ -57,7 +57,7 @@ namespace App.Deposits {
         }
 
         private void LoadDeposits() {
-            List<Deposit> list = new Deposit().SelectList(this.memberId, this.monthPaginationControlBase1.Year, this.monthPaginationControlBase1.Month);
+            List<Deposit> list = new Deposit().SelectList(this.memberId, this.dateFilterControl1.Year, this.dateFilterControl1.Month);
             this.dataGridViewDeposits.AutoGenerateColumns = false;
             this.dataGridViewDeposits.Rows.Clear();
             foreach (Deposit current in list) {
@@ -106,7 +106,7 @@ namespace App.Deposits {
             this.label9 = new Label();
             this.label10 = new Label();
             this.label11 = new Label();
-            this.monthPaginationControlBase1 = new DateFilterControl();
+            this.dateFilterControl1 = new DateFilterControl();
             ((ISupportInitialize) this.dataGridViewDeposits).BeginInit();
             this.groupBox1.SuspendLayout();
             base.SuspendLayout();
@@ -251,17 +251,17 @@ namespace App.Deposits {
             this.label11.Size = new Size(0x41, 12);
             this.label11.TabIndex = 0;
             this.label11.Text = "会员卡号：";
-            this.monthPaginationControlBase1.IsAllMonth = true;
-            this.monthPaginationControlBase1.Location = new Point(0x65, 0x4b);
-            this.monthPaginationControlBase1.Name = "monthPaginationControlBase1";
-            this.monthPaginationControlBase1.ShowMode = ToggleState.Off;
-            this.monthPaginationControlBase1.Size = new Size(0xed, 20);
-            this.monthPaginationControlBase1.TabIndex = 0x1c;
-            this.monthPaginationControlBase1.SelectedIndexChanged += new EventHandler(this.monthPaginationControlBase1_SelectedIndexChanged);
+            this.dateFilterControl1.IsAllMonth = true;
+            this.dateFilterControl1.Location = new Point(0x65, 0x4b);
+            this.dateFilterControl1.Name = "dateFilterControl1";
+            this.dateFilterControl1.ShowMode = ToggleState.Off;
+            this.dateFilterControl1.Size = new Size(0xed, 20);
+            this.dateFilterControl1.TabIndex = 0x1c;
+            this.dateFilterControl1.SelectedIndexChanged += new EventHandler(this.monthPaginationControlBase1_SelectedIndexChanged);
             base.AutoScaleDimensions = new SizeF(6F, 12F);
             base.AutoScaleMode = AutoScaleMode.Font;
             base.ClientSize = new Size(0x269, 0x189);
-            base.Controls.Add(this.monthPaginationControlBase1);
+            base.Controls.Add(this.dateFilterControl1);
             base.Controls.Add(this.labelTotal);
             base.Controls.Add(this.label4);
             base.Controls.Add(this.dataGridViewDeposits);

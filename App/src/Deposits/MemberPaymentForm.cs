@@ -29,7 +29,7 @@ namespace App.Deposits {
         private Label label9;
         private Label label10;
         private Label label11;
-        private DateFilterControl monthPaginationControlBase1;
+        private DateFilterControl dateFilterControl1;
         private DataGridViewTextBoxColumn columnCardID;
         private DataGridViewTextBoxColumn columnType;
         private DataGridViewTextBoxColumn columnUser;
@@ -66,7 +66,7 @@ namespace App.Deposits {
         }
 
         private void LoadPays() {
-            List<Pays> list = new Pays().SelectList(string.Empty, this.memberId, this.monthPaginationControlBase1.Year, this.monthPaginationControlBase1.Month, 0, null, null);
+            List<Pays> list = new Pays().SelectList(string.Empty, this.memberId, this.dateFilterControl1.Year, this.dateFilterControl1.Month, 0, null, null);
             this.dataGridViewBalances.AutoGenerateColumns = false;
             this.dataGridViewBalances.Rows.Clear();
             decimal total = 0M;
@@ -139,7 +139,7 @@ namespace App.Deposits {
             this.label9 = new Label();
             this.label10 = new Label();
             this.label11 = new Label();
-            this.monthPaginationControlBase1 = new DateFilterControl();
+            this.dateFilterControl1 = new DateFilterControl();
             ((ISupportInitialize) this.dataGridViewBalances).BeginInit();
             this.groupBox1.SuspendLayout();
             base.SuspendLayout();
@@ -306,17 +306,17 @@ namespace App.Deposits {
             this.label11.Size = new Size(0x41, 12);
             this.label11.TabIndex = 0;
             this.label11.Text = "会员卡号：";
-            this.monthPaginationControlBase1.IsAllMonth = true;
-            this.monthPaginationControlBase1.Location = new Point(0x65, 0x4b);
-            this.monthPaginationControlBase1.Name = "monthPaginationControlBase1";
-            this.monthPaginationControlBase1.ShowMode = ToggleState.On;
-            this.monthPaginationControlBase1.Size = new Size(0xed, 20);
-            this.monthPaginationControlBase1.TabIndex = 0x1c;
-            this.monthPaginationControlBase1.SelectedIndexChanged += new EventHandler(this.monthPaginationControlBase1_SelectedIndexChanged);
+            this.dateFilterControl1.IsAllMonth = true;
+            this.dateFilterControl1.Location = new Point(0x65, 0x4b);
+            this.dateFilterControl1.Name = "dateFilterControl1";
+            this.dateFilterControl1.ShowMode = ToggleState.On;
+            this.dateFilterControl1.Size = new Size(0xed, 20);
+            this.dateFilterControl1.TabIndex = 0x1c;
+            this.dateFilterControl1.SelectedIndexChanged += new EventHandler(this.monthPaginationControlBase1_SelectedIndexChanged);
             base.AutoScaleDimensions = new SizeF(6F, 12F);
             base.AutoScaleMode = AutoScaleMode.Font;
             base.ClientSize = new Size(0x269, 0x189);
-            base.Controls.Add(this.monthPaginationControlBase1);
+            base.Controls.Add(this.dateFilterControl1);
             base.Controls.Add(this.labelToVIP);
             base.Controls.Add(this.labelMinus);
             base.Controls.Add(this.labelAdd);
