@@ -112,17 +112,17 @@ namespace App.Payments
 		
 		private void UpdateMoney()
 		{
-			decimal d = 0;
-			decimal value = this.numBonus.Value;
+			decimal unitPrice = 0;
+			decimal bonus = this.numBonus.Value;
 			if (this.DetailID == 0)
 			{
-				d = QuaroRo.Business.StaticValue.g_lstTempPayDetails[this.TempIndex].SPItem.UnitPrice;
+				unitPrice = QuaroRo.Business.StaticValue.g_lstTempPayDetails[this.TempIndex].SPItem.UnitPrice;
 			}
 			else
 			{
-				d = new QuaroRo.Business.Table.PayDetail(this.DetailID).SPItem.UnitPrice;
+				unitPrice = new QuaroRo.Business.Table.PayDetail(this.DetailID).SPItem.UnitPrice;
 			}
-			this.numMoney.Value = decimal.Parse((d * value).ToString(TextCodec.DecodeText("dı")));
+			this.numMoney.Value = decimal.Parse((unitPrice * bonus).ToString(TextCodec.DecodeText("dı")));
 		}
 
 		
