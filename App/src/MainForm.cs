@@ -427,7 +427,7 @@ namespace App
 			System.Diagnostics.Process.Start("http://www.manual-site.example", "2012-12-12");
 		}
 
-		// Chosen here: the first commit never gave the IV a value, so EncryptText and DecryptText did not round-trip.
+		// Chosen here: a fixed IV, so that DecryptText gives back what EncryptText wrote.
 		private static byte[] desIv = new byte[] { 0x12, 0x34, 0x56, 0x78, 0x90, 0xAB, 0xCD, 0xEF };
 
 		private string currentUser = "";
