@@ -89,7 +89,7 @@ namespace App.Deposits {
             this.labelToVIP.Text = "" + otherTotal.ToString(TextCodec.DecodeText("dĳ"));
         }
 
-        private void monthPaginationControlBase1_SelectedIndexChanged(object sender, EventArgs e) {
+        private void dateFilterControl1_SelectedIndexChanged(object sender, EventArgs e) {
             if (this.loaded) {
                 this.LoadPays();
             }
@@ -312,7 +312,7 @@ namespace App.Deposits {
             this.dateFilterControl1.ShowMode = ToggleState.On;
             this.dateFilterControl1.Size = new Size(0xed, 20);
             this.dateFilterControl1.TabIndex = 0x1c;
-            this.dateFilterControl1.SelectedIndexChanged += new EventHandler(this.monthPaginationControlBase1_SelectedIndexChanged);
+            this.dateFilterControl1.SelectedIndexChanged += new EventHandler(this.dateFilterControl1_SelectedIndexChanged);
             base.AutoScaleDimensions = new SizeF(6F, 12F);
             base.AutoScaleMode = AutoScaleMode.Font;
             base.ClientSize = new Size(0x269, 0x189);

@@ -102,7 +102,7 @@ namespace App.Payments
         /// <summary>
         /// 会员卡选择事件
         /// </summary>
-        private void radioButtonAware_CheckedChanged(object sender, EventArgs e)
+        private void radioButtonMemberCard_CheckedChanged(object sender, EventArgs e)
         {
             if (!radioButtonMemberCard.Checked) return;
             getMoneyModeOfPayInMemberCard();
@@ -453,7 +453,7 @@ namespace App.Payments
             this.radioButtonMemberCard.TabStop = true;
             this.radioButtonMemberCard.Text = TextCodec.DecodeText("卥傆䵛鮜");
             this.radioButtonMemberCard.UseVisualStyleBackColor = true;
-            this.radioButtonMemberCard.CheckedChanged += new System.EventHandler(this.radioButtonAware_CheckedChanged);
+            this.radioButtonMemberCard.CheckedChanged += new System.EventHandler(this.radioButtonMemberCard_CheckedChanged);
             // 
             // radioButtonCash
             // 
